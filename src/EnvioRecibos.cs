@@ -131,9 +131,9 @@ namespace dte
 				ret.Caratula = new EnvioRecibos_Caratula();
                 ret.Caratula.RutResponde = Helper.BuscarNodoPorNombre(nodoRootDoc, "RutResponde").InnerText;
 				ret.Caratula.RutRecibe = Helper.BuscarNodoPorNombre(nodoRootDoc, "RutRecibe").InnerText;
-				ret.Caratula.NombreContacto = Helper.BuscarNodoPorNombre(nodoRootDoc, "NmbContacto").InnerText;
-				ret.Caratula.FonoContacto = Helper.BuscarNodoPorNombre(nodoRootDoc, "FonoContacto").InnerText;
-				ret.Caratula.MailContacto = Helper.BuscarNodoPorNombre(nodoRootDoc, "MailContacto").InnerText;
+				ret.Caratula.NombreContacto = Helper.BuscarNodoPorNombre(nodoRootDoc, "NmbContacto")?.InnerText;
+				ret.Caratula.FonoContacto = Helper.BuscarNodoPorNombre(nodoRootDoc, "FonoContacto")?.InnerText;
+				ret.Caratula.MailContacto = Helper.BuscarNodoPorNombre(nodoRootDoc, "MailContacto")?.InnerText;
 				ret.Caratula.FechaFirma = Helper.BuscarNodoPorNombre(nodoRootDoc, "TmstFirmaEnv").InnerText;
 
 				List<DetalleRecibo> dts = new List<DetalleRecibo>();
