@@ -164,8 +164,8 @@ namespace dte
 		            else
 		            {
 						//Cadena de texto "%" (porcentaje) o "$" (monto en pesos), o un valor de la enumeración Tipos.TipoValor
-						if(value.ToString() == "%") { this._TipoValor = Tipos.TipoValor.Porcentaje; }
-						else if(value.ToString() == "$") { this._TipoValor = Tipos.TipoValor.Peso; }
+						if(value.ToString() == "%") { this._TipoValor = "%"; }
+						else if(value.ToString() == "$") { this._TipoValor = "$"; }
 						else
 						{
 							if (((Tipos.TipoValor)value) == Tipos.TipoValor.Porcentaje ) { this._TipoValor = "%"; }
@@ -288,7 +288,7 @@ namespace dte
 							var numValor = Decimal.Parse(value.ToString());
 
 							if (numValor < 0) { throw new Exception(msg_valor_menor_cero); }
-							else { this._ValorOtraMoneda = numValor; }
+							else { this._ValorOtraMoneda = numValor.ToString().Replace(this.separador, "."); }
 						}
 						catch (FormatException) { throw new Exception(msg_valor_numerico); }
 					}

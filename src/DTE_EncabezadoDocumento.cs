@@ -708,8 +708,8 @@ namespace dte{
                     throw new Exception("La razón social del emisor no puede estar vacía.");
                 if (value.ToString().Length > maximo)
                     _RazonSocialEmisor = value.ToString().Substring(0, maximo).Trim();
-
-                _RazonSocialEmisor = value.ToString().Trim();
+                else
+                    _RazonSocialEmisor = value.ToString().Trim();
             }
         }
         /// <summary>
@@ -731,8 +731,8 @@ namespace dte{
                     throw new Exception("El giro del emisor no puede estar vacío.");
                 if (value.ToString().Length > maximo)
                     _GiroEmisor = value.ToString().Substring(0, maximo).Trim();
-
-                _GiroEmisor = value.ToString().Trim();
+                else
+                    _GiroEmisor = value.ToString().Trim();
             }
         }
         /// <summary>
@@ -771,9 +771,8 @@ namespace dte{
             }
         }
         /// <summary>
-        /// The getter throws whenever empty checks are on and the guide type is 8 or 9. It does so
-        /// even when a value has already been set. Reading it also reads TipoGuia, and through it
-        /// TipoDTE.
+        /// While unset, the getter throws when empty checks are on and the guide type is 8 or 9.
+        /// Reading it unset also reads TipoGuia, and through it TipoDTE.
         /// </summary>
         public object TipoEmisorTrasladoExcepcional
         {
@@ -781,7 +780,7 @@ namespace dte{
             {
                 // (int) requires TipoGuia to hold a boxed int. string.Empty cannot be unboxed that
                 // way.
-                if (verificarValoresVacios)                    
+                if (verificarValoresVacios && _TipoEmisorTrasladoExcepcional == null)
                     if ((int)TipoGuia == 8 || (int)TipoGuia == 9)
                         throw new Exception("Debe seleccionar un tipo de emisor de traslado excepcional para guias de exportación.");
                 if (_TipoEmisorTrasladoExcepcional == null)
@@ -852,8 +851,7 @@ namespace dte{
             }
         }
         /// <summary>
-        /// The getter throws whenever the exceptional-transfer issuer type is 4. It does not check
-        /// whether a folio was set.
+        /// While no folio is set, the getter throws when the exceptional-transfer issuer type is 4.
         /// </summary>
         public object FolioAutorizacion
         {
@@ -861,7 +859,7 @@ namespace dte{
             {
                 // The ToString comparison stops string.Empty from reaching the (int) cast on the
                 // next line.
-                if (TipoEmisorTrasladoExcepcional.ToString() != string.Empty)
+                if (_FolioAutorizacion == null && TipoEmisorTrasladoExcepcional.ToString() != string.Empty)
                     if ((int)TipoEmisorTrasladoExcepcional == 4)
                         throw new Exception("Debe ingresar el folio de autorización del SII cuando el tipo de emisor de traslado excepcional es \"Contribuyente autorizado\"");
                 if (_FolioAutorizacion == null)
@@ -894,7 +892,7 @@ namespace dte{
         {
             get
             {
-                if (TipoEmisorTrasladoExcepcional.ToString() != string.Empty)
+                if (_FechaFolioAutorizacion == null && TipoEmisorTrasladoExcepcional.ToString() != string.Empty)
                     if ((int)TipoEmisorTrasladoExcepcional == 4)
                         throw new Exception("Debe ingresar el folio de autorización del SII cuando el tipo de emisor de traslado excepcional es \"Contribuyente autorizado\"");
                 if (_FechaFolioAutorizacion == null)
@@ -909,9 +907,9 @@ namespace dte{
                     DateTime f = DateTime.Parse(value.ToString());
                     DateTime min = new DateTime(2003, 4, 1);
                     DateTime max = new DateTime(2050, 12, 31);
-                    // Both bounds are exclusive, so the boundary days themselves fail. The range
-                    // message is replaced by the catch's type message.
-                    if (f > min && f < max)
+                    // Both end days are accepted. The range message is replaced by the catch's
+                    // type message.
+                    if (f.Date >= min && f.Date <= max)
                         _FechaFolioAutorizacion = f.ToString("yyyy-MM-dd");
                     else
                         throw new Exception("La fecha debe estar entre 01-04-2003 y 31-12-2050");

@@ -201,11 +201,11 @@ namespace dte
                     {
                         string TipoDteString = ((Tipos.IndicadorSINO)int.Parse(value.ToString())).ToString();
                         if (!Enum.IsDefined(typeof(Tipos.IndicadorSINO), TipoDteString))
-                            throw new Exception("El tipo de documento proporcionado no corresponde a ninguno de los códigos disponibles");
+                            throw new Exception("La excepcion de emisor/receptor no corresponde a ninguno de los códigos disponibles");
                     }
                     catch (Exception ex)
                     {
-                        throw new Exception("El tipo de documento proporcionado no corresponde a ninguno de los códigos disponibles", ex);
+                        throw new Exception("La excepcion de emisor/receptor no corresponde a ninguno de los códigos disponibles", ex);
                     }
                 }
 
@@ -839,7 +839,7 @@ namespace dte
             }
         }
         /// <summary>
-        /// Branch code of up to 8 digits. The 8-character limit keeps it inside the Int32 range.
+        /// Branch code of up to 9 digits. The 9-character limit keeps it inside the Int32 range.
         /// </summary>
         public object CodigoSucursal
         {
@@ -851,7 +851,7 @@ namespace dte
             }
             set
             {
-                int length = 8;
+                int length = 9;
                 if (value == null)
                 {
                     _CodigoSucursal = DBNull.Value;

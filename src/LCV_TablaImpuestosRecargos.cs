@@ -160,7 +160,7 @@ namespace dte
 						// Only FormatException is caught below, so this message reaches the caller
 						// unwrapped, unlike the other setters.
 						if (_monto < 0) throw new Exception(error_vacio_ND);
-						_TasaImpuesto = _monto;
+						_TasaImpuesto = _monto.ToString().Replace(separador, ".");
 					}
 					catch (FormatException )
 					{
@@ -267,7 +267,7 @@ namespace dte
 						decimal _monto = decimal.Parse(value.ToString());
 						if (_monto < 0) throw new Exception(error_vacio_ND);
 						// Stored as a string with the separator turned back into a dot, e.g. 1,5
-						// becomes "1.5", whereas the rate is stored as a decimal.
+						// becomes "1.5", as the rate is.
 						_FactorImpuestoAdicional = _monto.ToString().Replace(separador, ".");
 					}
 					catch (FormatException )

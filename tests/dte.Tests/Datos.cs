@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Globalization;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Xml;
+using System.Threading;
 using System.Xml;
+using Xunit;
 
 namespace dte.Tests
 {
@@ -56,6 +59,19 @@ namespace dte.Tests
             var signed = new SignedXml(doc);
             signed.LoadXml(firma);
             return signed.CheckSignature(cert, true);
+        }
+
+        /// <summary>Runs the action under es-CL, whose decimal separator is a comma.</summary>
+        public static void ConComa(Action accion)
+        {
+            CultureInfo antes = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("es-CL");
+            try
+            {
+                Assert.Equal(",", Helper.Separador);
+                accion();
+            }
+            finally { Thread.CurrentThread.CurrentCulture = antes; }
         }
 
         public static XmlDocument Cargar(string xml)
