@@ -61,6 +61,9 @@ namespace dte.Tests
             return signed.CheckSignature(cert, true);
         }
 
+        /// <summary>The message of the Exception that the action throws.</summary>
+        public static string Error(Action accion) => Assert.Throws<Exception>(accion).Message;
+
         /// <summary>Runs the action under es-CL, whose decimal separator is a comma.</summary>
         public static void ConComa(Action accion)
         {
