@@ -41,9 +41,7 @@ namespace dte.Tests
         [InlineData("IndicadorExencion", "x", "El valor de El indicador de exención del descuento global proporcionado no es numérico")]
         public void ValoresRechazadosConSuMensaje(string propiedad, string valor, string mensaje)
         {
-            var p = typeof(DTE_DescuentosRecargos).GetProperty(propiedad);
-            var error = Assert.Throws<System.Reflection.TargetInvocationException>(() => p.SetValue(new DTE_DescuentosRecargos(), valor));
-            Assert.Equal(mensaje, error.InnerException.Message);
+            Assert.Equal(mensaje, Datos.ErrorAlAsignar(new DTE_DescuentosRecargos(), propiedad, valor));
         }
 
         [Theory]

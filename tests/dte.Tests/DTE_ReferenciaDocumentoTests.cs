@@ -1,4 +1,3 @@
-using System.Reflection;
 using Xunit;
 
 namespace dte.Tests
@@ -36,9 +35,7 @@ namespace dte.Tests
         [InlineData("CodigoReferencia", "x", "El valor de El código de referencia proporcionado proporcionado no es numérico")]
         public void ValoresRechazadosConSuMensaje(string propiedad, string valor, string mensaje)
         {
-            var p = typeof(DTE_ReferenciaDocumento).GetProperty(propiedad);
-            var error = Assert.Throws<TargetInvocationException>(() => p.SetValue(new DTE_ReferenciaDocumento(true), valor));
-            Assert.Equal(mensaje, error.InnerException.Message);
+            Assert.Equal(mensaje, Datos.ErrorAlAsignar(new DTE_ReferenciaDocumento(true), propiedad, valor));
         }
 
         [Fact]

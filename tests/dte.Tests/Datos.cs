@@ -64,6 +64,10 @@ namespace dte.Tests
         /// <summary>The message of the Exception that the action throws.</summary>
         public static string Error(Action accion) => Assert.Throws<Exception>(accion).Message;
 
+        /// <summary>The message of the Exception that the property's setter throws for the value.</summary>
+        public static string ErrorAlAsignar(object destino, string propiedad, object valor) =>
+            Assert.Throws<System.Reflection.TargetInvocationException>(() => destino.GetType().GetProperty(propiedad).SetValue(destino, valor)).InnerException.Message;
+
         /// <summary>Runs the action under es-CL, whose decimal separator is a comma.</summary>
         public static void ConComa(Action accion)
         {
