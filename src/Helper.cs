@@ -49,7 +49,7 @@ namespace dte
 		public static void FirmarDocumentoXml(ref XmlDocument documento, X509Certificate2 certificado, string id)
 		{
 			SignedXml firma = new SignedXml(documento);
-			firma.SigningKey = certificado.PrivateKey;
+			firma.SigningKey = certificado.GetRSAPrivateKey();
 			firma.SignedInfo.SignatureMethod = SignedXml.XmlDsigRSASHA1Url;
 
 			Reference referencia = new Reference("#" + id);
@@ -57,7 +57,7 @@ namespace dte
 			firma.AddReference(referencia);
 
 			KeyInfo datosLlave = new KeyInfo();
-			datosLlave.AddClause(new RSAKeyValue((RSA)certificado.PublicKey.Key));
+			datosLlave.AddClause(new RSAKeyValue(certificado.GetRSAPublicKey()));
 			datosLlave.AddClause(new KeyInfoX509Data(certificado));
 			firma.KeyInfo = datosLlave;
 
