@@ -154,7 +154,7 @@ namespace dte
 		/// Asigna a cada propiedad el texto del elemento que le corresponde, si el nodo lo tiene. Un
 		/// valor que la propiedad rechaza sale con el mensaje de la propiedad.
 		/// </summary>
-		static void Asignar(object destino, XmlNode nodo, XmlNamespaceManager xmlns, string[,] campos)
+		internal static void Asignar(object destino, XmlNode nodo, XmlNamespaceManager xmlns, string[,] campos)
 		{
 			for (int i = 0; i < campos.GetLength(0); i++)
 			{

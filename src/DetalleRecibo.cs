@@ -155,13 +155,11 @@ namespace dte
 				xd.PreserveWhitespace = true;
 				xd.LoadXml(xml);
 
+				XmlNamespaceManager xmlns = new XmlNamespaceManager(xd.NameTable);
+				xmlns.AddNamespace("sii", xd.DocumentElement.NamespaceURI);
 				XmlElement documento = xd.DocumentElement["DocumentoRecibo"];
 				recibo.IDRecibo = documento.GetAttribute("ID");
-				for (int i = 0; i < campos.GetLength(0); i++)
-				{
-					XmlElement nodo = documento[campos[i, 0]];
-					if (nodo != null) { typeof(DetalleRecibo).GetProperty(campos[i, 1]).SetValue(recibo, nodo.InnerText); }
-				}
+				DTE.Asignar(recibo, documento, xmlns, campos);
 			}
 			return recibo;
 		}
