@@ -205,9 +205,9 @@ namespace dte
 				string msg_valor_menor_cero = "El valor del descuento o recargo no puede ser menor que cero.";
 
 				//Siempre reemplazar el . por , para evitar problemas
-				value = value.ToString().Replace(".", this.separador);
+				value = value?.ToString().Replace(".", this.separador);
 
-				string[] valores = value.ToString().Split((this.separador).ToCharArray());
+				string[] valores = Convert.ToString(value).Split((this.separador).ToCharArray());
 				// Digit counts come from the split: with "," as separator, "1234,567" gives 4
 				// integer digits and 3 decimals, so it fails the 2-decimal rule.
 				if (valores.GetLength(0) > 0) { maximoEnterosDT = valores[0].Length; }
@@ -268,9 +268,9 @@ namespace dte
 				string msg_valor_menor_cero = "El valor en otra moneda no puede ser menor que cero.";
 
 				//Siempre reemplazar el . por , para evitar problemas
-				value = value.ToString().Replace(".", this.separador);
+				value = value?.ToString().Replace(".", this.separador);
 
-				string[] valores = value.ToString().Split((this.separador).ToCharArray());
+				string[] valores = Convert.ToString(value).Split((this.separador).ToCharArray());
 				if (valores.GetLength(0) > 0) { maximoEnterosDT = valores[0].Length; }
 				if (valores.GetLength(0) > 1) { maximoDecimalesDT = valores[1].Length; }
 
@@ -320,7 +320,8 @@ namespace dte
 				catch { }
 
 				// Both names and descriptions end up as the numeric code in text form, such as
-				// "1".
+				// "1". Empty values skip this and are cleared below.
+				if (!Helper.EsValorVacio(value))
 				if (Enum.IsDefined(typeof(Tipos.IndicadorExencion), value))
 				{
 					if (value is string) { value = Enum.Parse(typeof(Tipos.IndicadorExencion), value.ToString()); }

@@ -292,12 +292,12 @@ namespace dte{
             {
                 if (_TipoGuia == null)
                 {
-                    _TipoGuia = string.Empty;
-
                     // Reading TipoDTE here means the getter also throws whenever the document type
                     // is unset.
                     if ((int)TipoDTE == 52)
                         throw new Exception("El tipo de indicador de traslado de bienes no puede estar vacío.");
+
+                    _TipoGuia = string.Empty;
                 }
 
                 return _TipoGuia;
@@ -313,8 +313,8 @@ namespace dte{
                     value = Tipos.GetValueFromDescription<Tipos.TipoGuia>(value.ToString());
                 }
                 catch { }
-                // A null value throws inside Enum.IsDefined, so the null branch below is only
-                // reached with values that survived this block.
+                // Null, "null" and empty values skip this block and reach the branches below.
+                if (!Helper.EsValorVacio(value))
                 if (Enum.IsDefined(typeof(Tipos.TipoGuia), value))
                 {
                     if (value is string)
@@ -394,6 +394,7 @@ namespace dte{
                     value = Tipos.GetValueFromDescription<Tipos.IndicadorServicio>(value.ToString());
                 }
                 catch { }
+                if (!Helper.EsValorVacio(value))
                 if (Enum.IsDefined(typeof(Tipos.IndicadorServicio), value))
                 {
                     if (value is string)
@@ -461,6 +462,7 @@ namespace dte{
                     value = Tipos.GetValueFromDescription<Tipos.IndicadorMontosBrutos>(value.ToString());
                 }
                 catch { }
+                if (!Helper.EsValorVacio(value))
                 if (Enum.IsDefined(typeof(Tipos.IndicadorMontosBrutos), value))
                 {
                     if (value is string)
@@ -534,6 +536,7 @@ namespace dte{
                     value = Tipos.GetValueFromDescription<Tipos.FormaPago>(value.ToString());
                 }
                 catch { }
+                if (!Helper.EsValorVacio(value))
                 if (Enum.IsDefined(typeof(Tipos.FormaPago), value))
                 {
                     if (value is string)
@@ -778,9 +781,9 @@ namespace dte{
         {
             get
             {
-                // (int) requires TipoGuia to hold a boxed int. string.Empty cannot be unboxed that
-                // way.
-                if (verificarValoresVacios && _TipoEmisorTrasladoExcepcional == null)
+                // The ToString comparison stops an unset guide type (string.Empty) from reaching the
+                // (int) cast.
+                if (verificarValoresVacios && _TipoEmisorTrasladoExcepcional == null && TipoGuia.ToString() != string.Empty)
                     if ((int)TipoGuia == 8 || (int)TipoGuia == 9)
                         throw new Exception("Debe seleccionar un tipo de emisor de traslado excepcional para guias de exportación.");
                 if (_TipoEmisorTrasladoExcepcional == null)
@@ -798,6 +801,7 @@ namespace dte{
                     value = Tipos.GetValueFromDescription<Tipos.TipoEmisorTrasladoExcepcional>(value.ToString());
                 }
                 catch { }
+                if (!Helper.EsValorVacio(value))
                 if (Enum.IsDefined(typeof(Tipos.TipoEmisorTrasladoExcepcional), value))
                 {
                     if (value is string)
@@ -829,7 +833,7 @@ namespace dte{
                     _TipoEmisorTrasladoExcepcional = string.Empty;
                     // An empty value is rejected only for guide types 8 and 9, and only with empty
                     // checks on.
-                    if (verificarValoresVacios)
+                    if (verificarValoresVacios && TipoGuia.ToString() != string.Empty)
                         if ((int)TipoGuia == 8 || (int)TipoGuia == 9)
                             throw new Exception("El tipo de emisor de traslado excepcional no puede estar vacío.");
                 }
@@ -964,9 +968,9 @@ namespace dte{
             {
                 if (_DireccionEmisor == null)
                 {
-                    _DireccionEmisor = string.Empty; 
                     if (verificarValoresVacios)
                         throw new Exception("La dirección del emisor no puede estar vacía.");
+                    _DireccionEmisor = string.Empty; 
                 }
                 return _DireccionEmisor;
             }
@@ -1349,9 +1353,9 @@ namespace dte{
             set
             {
                 int maximo = 10;
-                // After this line value is always a string, so the DBNull comparison below can
+                // After this line value is null or a string, so the DBNull comparison below can
                 // never match.
-                value = value.ToString().Replace(".", "");
+                value = value?.ToString().Replace(".", "");
 
                 if (value == null)
                     _RutChofer = string.Empty;
@@ -1586,10 +1590,10 @@ namespace dte{
                 // For example, with "," as separator, "1234.56" becomes "1234,56". The split then
                 // gives 4 integer digits and 2 decimals. A minus sign counts toward the integer
                 // digits.
-                value = value.ToString().Replace(".", separador);
+                value = value?.ToString().Replace(".", separador);
                 // Splitting on every character of the separator means a three-part input only has
                 // its first two parts counted.
-                string[] splitcadena = value.ToString().Split(separador.ToCharArray());
+                string[] splitcadena = Convert.ToString(value).Split(separador.ToCharArray());
 
                 if (splitcadena.GetLength(0) > 0)
                     enteros = splitcadena[0].Length;
@@ -1864,8 +1868,8 @@ namespace dte{
 
                 // The same separator rewrite as TotalClausulaVentaExportacion: "12.5" becomes
                 // "12,5" under a comma culture and counts 2 integer digits and 1 decimal.
-                value = value.ToString().Replace(".", separador);
-                string[] splitcadena = value.ToString().Split(separador.ToCharArray());
+                value = value?.ToString().Replace(".", separador);
+                string[] splitcadena = Convert.ToString(value).Split(separador.ToCharArray());
 
                 if (splitcadena.GetLength(0) > 0)
                     enteros = splitcadena[0].Length;
@@ -1970,8 +1974,8 @@ namespace dte{
                 string mensaje_numerico = "El total del peso neto debe ser numérico.";
                 string mensaje_negativo = "El total del peso neto no puede ser menor que cero.";
 
-                value = value.ToString().Replace(".", separador);
-                string[] splitcadena = value.ToString().Split(separador.ToCharArray());
+                value = value?.ToString().Replace(".", separador);
+                string[] splitcadena = Convert.ToString(value).Split(separador.ToCharArray());
 
                 if (splitcadena.GetLength(0) > 0)
                     enteros = splitcadena[0].Length;
@@ -2293,8 +2297,8 @@ namespace dte{
                 string mensaje_numerico = "La Tasa del IVA debe ser numérica.";
                 string mensaje_negativo = "La Tasa del IVA no puede ser menor que cero.";
 
-                value = value.ToString().Replace(".", separador);
-                string[] splitcadena = value.ToString().Split(separador.ToCharArray());
+                value = value?.ToString().Replace(".", separador);
+                string[] splitcadena = Convert.ToString(value).Split(separador.ToCharArray());
 
                 if (splitcadena.GetLength(0) > 0)
                     enteros = splitcadena[0].Length;
@@ -2730,8 +2734,8 @@ namespace dte{
                 string mensaje_numerico = "El tipo de cambio debe ser numérico.";
                 string mensaje_negativo = "El tipo de cambio no puede ser menor que cero.";
 
-                value = value.ToString().Replace(".", separador);
-                string[] splitcadena = value.ToString().Split(separador.ToCharArray());
+                value = value?.ToString().Replace(".", separador);
+                string[] splitcadena = Convert.ToString(value).Split(separador.ToCharArray());
 
                 if (splitcadena.GetLength(0) > 0)
                     enteros = splitcadena[0].Length;
@@ -2793,8 +2797,8 @@ namespace dte{
                 string mensaje_decimales = "El monto neto en otra moneda no puede tener más de " + maximo_decimales + " decimales";
                 string mensaje_numerico = "El monto neto en otra moneda debe ser numérico.";
 
-                value = value.ToString().Replace(".", separador);
-                string[] splitcadena = value.ToString().Split(separador.ToCharArray());
+                value = value?.ToString().Replace(".", separador);
+                string[] splitcadena = Convert.ToString(value).Split(separador.ToCharArray());
 
                 if (splitcadena.GetLength(0) > 0)
                     enteros = splitcadena[0].Length;
@@ -2853,8 +2857,8 @@ namespace dte{
                 string mensaje_decimales = "El monto exento en otra moneda no puede tener más de " + maximo_decimales + " decimales";
                 string mensaje_numerico = "El monto exento en otra moneda debe ser numérico.";
 
-                value = value.ToString().Replace(".", separador);
-                string[] splitcadena = value.ToString().Split(separador.ToCharArray());
+                value = value?.ToString().Replace(".", separador);
+                string[] splitcadena = Convert.ToString(value).Split(separador.ToCharArray());
 
                 if (splitcadena.GetLength(0) > 0)
                     enteros = splitcadena[0].Length;
@@ -2911,8 +2915,8 @@ namespace dte{
                 string mensaje_decimales = "El monto base de faenamiento de carne en otra moneda no puede tener más de " + maximo_decimales + " decimales";
                 string mensaje_numerico = "El monto base de faenamiento de carne en otra moneda debe ser numérico.";
 
-                value = value.ToString().Replace(".", separador);
-                string[] splitcadena = value.ToString().Split(separador.ToCharArray());
+                value = value?.ToString().Replace(".", separador);
+                string[] splitcadena = Convert.ToString(value).Split(separador.ToCharArray());
 
                 if (splitcadena.GetLength(0) > 0)
                     enteros = splitcadena[0].Length;
@@ -3010,8 +3014,8 @@ namespace dte{
                 string mensaje_decimales = "El IVA en otra moneda no puede tener más de " + maximo_decimales + " decimales";
                 string mensaje_numerico = "El IVA en otra moneda debe ser numérico.";
 
-                value = value.ToString().Replace(".", separador);
-                string[] splitcadena = value.ToString().Split(separador.ToCharArray());
+                value = value?.ToString().Replace(".", separador);
+                string[] splitcadena = Convert.ToString(value).Split(separador.ToCharArray());
 
                 if (splitcadena.GetLength(0) > 0)
                     enteros = splitcadena[0].Length;
@@ -3086,8 +3090,8 @@ namespace dte{
                 string mensaje_decimales = "El IVA no retenido en otra moneda no puede tener más de " + maximo_decimales + " decimales";
                 string mensaje_numerico = "El IVA no retenido en otra moneda debe ser numérico.";
 
-                value = value.ToString().Replace(".", separador);
-                string[] splitcadena = value.ToString().Split(separador.ToCharArray());
+                value = value?.ToString().Replace(".", separador);
+                string[] splitcadena = Convert.ToString(value).Split(separador.ToCharArray());
 
                 if (splitcadena.GetLength(0) > 0)
                     enteros = splitcadena[0].Length;
@@ -3144,8 +3148,8 @@ namespace dte{
                 string mensaje_decimales = "El monto total en otra moneda no puede tener más de " + maximo_decimales + " decimales";
                 string mensaje_numerico = "El monto total en otra moneda debe ser numérico.";
 
-                value = value.ToString().Replace(".", separador);
-                string[] splitcadena = value.ToString().Split(separador.ToCharArray());
+                value = value?.ToString().Replace(".", separador);
+                string[] splitcadena = Convert.ToString(value).Split(separador.ToCharArray());
 
                 if (splitcadena.GetLength(0) > 0)
                     enteros = splitcadena[0].Length;

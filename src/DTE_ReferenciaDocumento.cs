@@ -85,6 +85,7 @@ namespace dte
 
 				// Names and descriptions become the numeric code. Any other text passes through
 				// unchanged and is limited only to 3 characters.
+				if (!Helper.EsValorVacio(value))
 				if (Enum.IsDefined(typeof(Tipos.TipoDT), value))
 				{
 					if (value is string) { value = Enum.Parse(typeof(Tipos.TipoDT), value.ToString()); }
@@ -245,9 +246,9 @@ namespace dte
 					{
 						try
 						{
-							// Parsed with the current culture and normalised to yyyy-MM-dd, e.g.
-							// "10-01-2016" becomes "2016-01-10" under a day-first culture.
-							this._FechaReferencia = DateTime.Parse(value.ToString()).ToString("yyyy-MM-dd");
+							// Read day first whatever the culture and normalised to yyyy-MM-dd, e.g.
+							// "10-01-2016" becomes "2016-01-10".
+							this._FechaReferencia = Helper.LeerFecha(value).ToString("yyyy-MM-dd");
 						}
 						catch { throw new Exception("La fecha del documento de refencia debe estar en formato Datetime"); }
 					}
@@ -270,11 +271,10 @@ namespace dte
 		{
 			get
 			{
-				// The empty string is stored before throwing, so a second read returns "" without
-				// an exception.
+				// With the flag on, an unset code throws on every read; with it off, it reads as "".
 				if (_CodigoReferencia == null) { 
-					_CodigoReferencia = string.Empty;
 					if (verificarValoresVacios) { throw new Exception("El código de referencia no puede estar vacío."); }
+					_CodigoReferencia = string.Empty;
 				}
 				return this._CodigoReferencia;
 			}
@@ -288,6 +288,7 @@ namespace dte
 				}
 				catch { }
 
+				if (!Helper.EsValorVacio(value))
 				if (Enum.IsDefined(typeof(Tipos.CodigoReferencia), value))
 				{
 					if (value is string) { value = Enum.Parse(typeof(Tipos.CodigoReferencia), value.ToString()); }

@@ -74,7 +74,7 @@ namespace dte
 					else if (value == DBNull.Value | value.Equals("null")) { this._FechaEmision = DBNull.Value; }
 					else
 					{
-						try { this._FechaEmision = DateTime.Parse(value.ToString()).ToString("yyyy-MM-dd"); }
+						try { this._FechaEmision = Helper.LeerFecha(value).ToString("yyyy-MM-dd"); }
 						catch { throw new Exception("La fecha de emisión del documento recibido debe estar en formato dd-mm-aaaa"); }
 					}
 				}
@@ -103,7 +103,7 @@ namespace dte
 					else if (value == DBNull.Value | value.Equals("null")) { this._TimeStamp = DBNull.Value; }
 					else
 					{
-						try { this._TimeStamp = DateTime.Parse(value.ToString()).ToString("yyyy-MM-ddTHH:mm:ss"); }
+						try { this._TimeStamp = Helper.LeerFecha(value).ToString("yyyy-MM-ddTHH:mm:ss"); }
 						catch { throw new Exception("La marca de tiempo del recibo debe estar en formato dd-mm-aaaa"); }
 					}
 				}

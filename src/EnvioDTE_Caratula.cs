@@ -49,9 +49,9 @@ namespace dte
 					{
 						try
 						{
-							// Parsed with the current culture and written in the xs:dateTime
+							// Read day first whatever the culture and written in the xs:dateTime
 							// layout, e.g. 2016-01-10T14:05:00.
-							this._TimeStamp = DateTime.Parse(value.ToString()).ToString("yyyy-MM-ddTHH:mm:ss");
+							this._TimeStamp = Helper.LeerFecha(value).ToString("yyyy-MM-ddTHH:mm:ss");
 						}
 						catch { throw new Exception("La marca de tiempo del Envio DTE debe estar en formato dd-mm-aaaa"); }
 					}
@@ -90,7 +90,7 @@ namespace dte
 						try
 						{
 							// Only the date part is kept, formatted as yyyy-MM-dd.
-							this._FechaResolucion = DateTime.Parse(value.ToString()).ToString("yyyy-MM-dd");
+							this._FechaResolucion = Helper.LeerFecha(value).ToString("yyyy-MM-dd");
 						}
 						catch { throw new Exception("La fecha de resolución del SII debe estar en formato dd-mm-aaaa"); }
 					}

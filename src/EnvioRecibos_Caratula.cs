@@ -174,8 +174,8 @@ namespace dte
 						if (value == DBNull.Value | value.Equals("null")) { this._FechaFirma = DBNull.Value; }
 						else
 						{
-							// Parsed with the current culture and written as yyyy-MM-ddTHH:mm:ss.
-							try { this._FechaFirma = DateTime.Parse(value.ToString()).ToString("yyyy-MM-ddTHH:mm:ss"); }
+							// Read day first whatever the culture and written as yyyy-MM-ddTHH:mm:ss.
+							try { this._FechaFirma = Helper.LeerFecha(value).ToString("yyyy-MM-ddTHH:mm:ss"); }
 							catch { throw new Exception("La fecha de la firma debe estar en formato dd-mm-aaaa"); }
 						}
 					}

@@ -24,6 +24,26 @@ namespace dte
 		}
 
 		/// <summary>
+		/// Verdadero para null, DBNull, el texto vacío y el texto "null": los valores que los setters
+		/// tratan como vacíos antes de buscarlos en una enumeración.
+		/// </summary>
+		public static bool EsValorVacio(object valor)
+		{
+			string texto = Convert.ToString(valor);
+			return texto == "" || texto == "null";
+		}
+
+		/// <summary>
+		/// Fecha dada a un setter: un DateTime se toma tal cual y un texto se lee como día-mes-año
+		/// (es-CL), sea cual sea la cultura del equipo; las fechas ISO (aaaa-mm-dd) se leen igual.
+		/// </summary>
+		public static DateTime LeerFecha(object valor)
+		{
+			if (valor is DateTime) { return (DateTime)valor; }
+			return DateTime.Parse(valor.ToString(), CultureInfo.GetCultureInfo("es-CL"));
+		}
+
+		/// <summary>
 		/// Primer nodo con el nombre indicado entre los nodos dados y sus descendientes, buscado
 		/// nivel por nivel: los nodos propios de un envío se hallan antes que los de los documentos
 		/// que contiene. Devuelve null cuando no hay ninguno.

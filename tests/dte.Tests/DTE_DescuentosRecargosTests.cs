@@ -45,6 +45,16 @@ namespace dte.Tests
         }
 
         [Theory]
+        [InlineData("ValorOtraMoneda", null)]
+        [InlineData("IndicadorExencion", null)]
+        [InlineData("IndicadorExencion", "")]
+        [InlineData("IndicadorExencion", "null")]
+        public void OpcionalesVaciosSeGuardanVacios(string propiedad, object valor)
+        {
+            Assert.Equal("", Datos.AsignarYLeer(new DTE_DescuentosRecargos(), propiedad, valor));
+        }
+
+        [Theory]
         [InlineData("0")]
         [InlineData("Ninguno")]
         public void IndicadorExencionCeroSeGuardaVacio(string valor)

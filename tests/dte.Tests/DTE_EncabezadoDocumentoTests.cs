@@ -132,6 +132,20 @@ namespace dte.Tests
         }
 
         [Theory]
+        [InlineData(null)]
+        [InlineData("")]
+        public void TipoDeImpuestoVacioDejaLaFilaVacia(object valor)
+        {
+            Assert.Equal("", new DTE_TablaImpuestosAdicionalesRetenciones { TipoImpuestoRetencionAdicional = valor }.TipoImpuestoRetencionAdicional);
+        }
+
+        [Fact]
+        public void FacturaSinTipoDeGuiaNoPideTipoDeEmisor()
+        {
+            Assert.Equal("", new DTE_EncabezadoDocumento(true) { TipoDTE = 33 }.TipoEmisorTrasladoExcepcional);
+        }
+
+        [Theory]
         [InlineData("RazonSocialEmisor", 100)]
         [InlineData("GiroEmisor", 80)]
         public void TextoLargoSeCortaAlLimite(string propiedad, int limite)

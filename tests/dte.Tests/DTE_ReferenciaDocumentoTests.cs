@@ -38,6 +38,30 @@ namespace dte.Tests
             Assert.Equal(mensaje, Datos.ErrorAlAsignar(new DTE_ReferenciaDocumento(true), propiedad, valor));
         }
 
+        [Theory]
+        [InlineData("TipoDocumentoReferencia", null)]
+        [InlineData("CodigoReferencia", null)]
+        [InlineData("CodigoReferencia", "null")]
+        public void VaciosSeGuardanVacios(string propiedad, object valor)
+        {
+            Assert.Equal("", Datos.AsignarYLeer(new DTE_ReferenciaDocumento(true), propiedad, valor));
+        }
+
+        [Fact]
+        public void CodigoReferenciaVacioLanzaSoloAlVerificarYSinVerificarConservaElAnterior()
+        {
+            Assert.Equal("El código de referencia no puede estar vacío.", Datos.ErrorAlAsignar(new DTE_ReferenciaDocumento(true), "CodigoReferencia", ""));
+            var r = new DTE_ReferenciaDocumento(false) { CodigoReferencia = "1" };
+            r.CodigoReferencia = "";
+            Assert.Equal(1, r.CodigoReferencia);
+        }
+
+        [Fact]
+        public void FechaSeLeeDiaPrimeroEnCulturaConMesPrimero()
+        {
+            Datos.EnCultura("en-US", () => Assert.Equal("2016-01-10", new DTE_ReferenciaDocumento(true) { FechaReferencia = "10-01-2016" }.FechaReferencia));
+        }
+
         [Fact]
         public void TipoDocumentoDeTextoSeGuardaTalCual()
         {

@@ -69,16 +69,27 @@ namespace dte.Tests
             Assert.Throws<System.Reflection.TargetInvocationException>(() => destino.GetType().GetProperty(propiedad).SetValue(destino, valor)).InnerException.Message;
 
         /// <summary>Runs the action under es-CL, whose decimal separator is a comma.</summary>
-        public static void ConComa(Action accion)
+        public static void ConComa(Action accion) => EnCultura("es-CL", () =>
+        {
+            Assert.Equal(",", Helper.Separador);
+            accion();
+        });
+
+        /// <summary>Runs the action under the named culture.</summary>
+        public static void EnCultura(string cultura, Action accion)
         {
             CultureInfo antes = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("es-CL");
-            try
-            {
-                Assert.Equal(",", Helper.Separador);
-                accion();
-            }
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(cultura);
+            try { accion(); }
             finally { Thread.CurrentThread.CurrentCulture = antes; }
+        }
+
+        /// <summary>Assigns the value to the property and reads the property back.</summary>
+        public static object AsignarYLeer(object destino, string propiedad, object valor)
+        {
+            var p = destino.GetType().GetProperty(propiedad);
+            p.SetValue(destino, valor);
+            return p.GetValue(destino);
         }
 
         public static XmlDocument Cargar(string xml)

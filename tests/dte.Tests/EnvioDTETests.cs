@@ -55,5 +55,11 @@ namespace dte.Tests
             Assert.Equal(new[] { "33=2", "61=1" }, Subtotales(xml2));
             Assert.True(Datos.FirmaValida(xml2, Datos.FirmaRaiz(xml2), reenvio.Certificado));
         }
+
+        [Fact]
+        public void FechaDeResolucionSeLeeDiaPrimeroEnCulturaConMesPrimero()
+        {
+            Datos.EnCultura("en-US", () => Assert.Equal("2014-08-10", new EnvioDTE_Caratula { FechaResolucion = "10-08-2014" }.FechaResolucion));
+        }
     }
 }
