@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security;
 using System.Text;
 using System.Xml;
 using System.Security.Cryptography.X509Certificates;
@@ -65,9 +66,9 @@ namespace dte
 
 			// Unset contact fields read as DBNull, whose text is empty, so their elements are left
 			// out.
-			if (envRecb.Caratula.NombreContacto.ToString() != string.Empty) { xmlSB.AppendLine("<NmbContacto>" + envRecb.Caratula.NombreContacto.ToString() + "</NmbContacto>"); }
-			if (envRecb.Caratula.FonoContacto.ToString() != string.Empty) { xmlSB.AppendLine("<FonoContacto>" + envRecb.Caratula.FonoContacto.ToString() + "</FonoContacto>"); }
-			if (envRecb.Caratula.MailContacto.ToString() != string.Empty) { xmlSB.AppendLine("<MailContacto>" + envRecb.Caratula.MailContacto.ToString() + "</MailContacto>"); }
+			if (envRecb.Caratula.NombreContacto.ToString() != string.Empty) { xmlSB.AppendLine("<NmbContacto>" + SecurityElement.Escape(envRecb.Caratula.NombreContacto.ToString()) + "</NmbContacto>"); }
+			if (envRecb.Caratula.FonoContacto.ToString() != string.Empty) { xmlSB.AppendLine("<FonoContacto>" + SecurityElement.Escape(envRecb.Caratula.FonoContacto.ToString()) + "</FonoContacto>"); }
+			if (envRecb.Caratula.MailContacto.ToString() != string.Empty) { xmlSB.AppendLine("<MailContacto>" + SecurityElement.Escape(envRecb.Caratula.MailContacto.ToString()) + "</MailContacto>"); }
 			
 			xmlSB.AppendLine("<TmstFirmaEnv>" + envRecb.Caratula.FechaFirma.ToString() + "</TmstFirmaEnv>");
 			xmlSB.AppendLine("</Caratula>");

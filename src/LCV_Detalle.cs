@@ -98,6 +98,7 @@ namespace dte
                 // After a successful lookup, value is a TipoDT member and IsDefined matches it by
                 // value. A plain string is matched against the member names instead, so a numeric
                 // string falls through to the else branch.
+                if (!Helper.EsValorVacio(value))
                 if(Enum.IsDefined(typeof(Tipos.TipoDT),value))
                 {
                     // The enum member is turned into its integer code as a string, so the length
@@ -191,6 +192,7 @@ namespace dte
                 }
                 catch { }
 
+                if (!Helper.EsValorVacio(value))
                 if (Enum.IsDefined(typeof(Tipos.IndicadorSINO), value))
                 {
                     value = ((int)(Tipos.IndicadorSINO)value).ToString();
@@ -331,6 +333,7 @@ namespace dte
 
                 // After normalisation, value is the code as a string, for example "1". The
                 // branches below compare against that string form.
+                if (!Helper.EsValorVacio(value))
                 if (Enum.IsDefined(typeof(Tipos.FolioAnulado), value))
                 {
                     value = ((int)(Tipos.FolioAnulado)value).ToString();
@@ -396,6 +399,7 @@ namespace dte
                 }
                 catch { }
 
+                if (!Helper.EsValorVacio(value))
                 if (Enum.IsDefined(typeof(Tipos.Operacion), value))
                 {
                     value = ((int)(Tipos.Operacion)value).ToString();
@@ -475,6 +479,7 @@ namespace dte
                 }
                 catch { }
 
+                if (!Helper.EsValorVacio(value))
                 if (Enum.IsDefined(typeof(Tipos.TipoImpuesto), value))
                 {
                     value = ((int)(Tipos.TipoImpuesto)value).ToString();
@@ -553,11 +558,11 @@ namespace dte
                 // Dots are swapped for the configured separator so that decimal.Parse below can
                 // read the value under that separator, and so that the digit counts can split on
                 // it.
-                value = value.ToString().Replace(".", separador);
+                value = value?.ToString().Replace(".", separador);
                 // Splitting on the separator gives the integer part and the fraction part. For
                 // example, "19.5" gives IntegerLength 2 and FractionsLength 1. "123.456" fails on
                 // its 3 decimals, and "1000" fails on its 4 integer digits.
-                string[] Split = value.ToString().Split(separador.ToCharArray());
+                string[] Split = Convert.ToString(value).Split(separador.ToCharArray());
 
                 // Any minus sign is counted as an integer digit, so "-100" is rejected as too long
                 // before the sign check is reached.
@@ -671,6 +676,7 @@ namespace dte
                 
                 
 
+                if (!Helper.EsValorVacio(value))
                 if (Enum.IsDefined(typeof(Tipos.IndicadorServicio), value))
                 {
                     value = ((int)(Tipos.IndicadorServicio)value).ToString();
@@ -785,6 +791,7 @@ namespace dte
                 }
                 catch { }
                 
+                if (!Helper.EsValorVacio(value))
                 if (Enum.IsDefined(typeof(Tipos.IndicadorSINO), value))
                 {
                     value = ((int)(Tipos.IndicadorSINO)value).ToString();
@@ -930,7 +937,8 @@ namespace dte
         }
         /// <summary>
         /// Company name. It is required only when the document type is not a TipoDTE member, which
-        /// is checked against the type code set earlier.
+        /// is checked against the type code set earlier. Unset for such a member, it reads as
+        /// DBNull.Value.
         /// </summary>
         public object RazonSocial
         {
@@ -944,7 +952,7 @@ namespace dte
                         if (!Enum.IsDefined(typeof(Tipos.TipoDTE), ((Tipos.TipoDTE)IntTipoDoc).ToString()))
                             throw new Exception("Debe ingresar el nombre o razón social cuando los documentos no son electrónicos");
                 }
-                return _RazonSocial;
+                return _RazonSocial ?? DBNull.Value;
             }
             set
             {
@@ -1272,6 +1280,7 @@ namespace dte
                 }
                 catch { }
 
+                if (!Helper.EsValorVacio(value))
                 if (Enum.IsDefined(typeof(Tipos.TipoDT), value))
                 {
                     value = ((int)(Tipos.TipoDT)value).ToString();

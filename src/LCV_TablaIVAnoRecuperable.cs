@@ -47,6 +47,7 @@ namespace dte
 				catch { }
 				// A defined enum member is turned into its numeric string, so the length and parse
 				// checks below see digits, not a name.
+				if (!Helper.EsValorVacio(value))
 				if (Enum.IsDefined(typeof(Tipos.CodigoIVANoRecuperable), value))
 					value = ((int)((Tipos.CodigoIVANoRecuperable)value)).ToString();
 				else
@@ -68,11 +69,11 @@ namespace dte
 				}
 				//Rellenar.-
 				int monto_maximo_digitos = 1;
-				// Null or the text "null" stores DBNull, but the getter only throws on a C# null,
+				// Null, DBNull or the text "null" stores DBNull, but the getter only throws on a C# null,
 				// so such a row reads back DBNull instead of failing.
 				if (value == null)
 					_CodigoIVANoRecuperable = System.DBNull.Value;
-				else if (value.ToString().Equals("null"))
+				else if (value.ToString().Equals("null") | value == System.DBNull.Value)
 					_CodigoIVANoRecuperable = System.DBNull.Value;
 				else
 				{

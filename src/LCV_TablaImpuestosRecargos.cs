@@ -52,6 +52,7 @@ namespace dte
 					value = Tipos.GetValueFromDescription<Tipos.TipoImpuestoRetencionAdicional>(value.ToString());
 				}
 				catch { }
+				if (!Helper.EsValorVacio(value))
 				if (Enum.IsDefined(typeof(Tipos.TipoImpuestoRetencionAdicional), value))
 					value = ((int)((Tipos.TipoImpuestoRetencionAdicional)value)).ToString();
 				else
@@ -72,7 +73,7 @@ namespace dte
 				int monto_maximo_digitos = 10;
 				if (value == null)
 					_CodigoImpuestoRecargo = System.DBNull.Value;
-				else if (value.ToString().Equals("null"))
+				else if (value.ToString().Equals("null") | value == System.DBNull.Value)
 					_CodigoImpuestoRecargo = System.DBNull.Value;
 				else
 				{

@@ -39,11 +39,10 @@ namespace dte
                 if (value == null) { this._FechaRecepcionEnvio = DBNull.Value; return; }
                 if (value.Equals("")) throw new Exception("La fecha de recepción del envio no puede estar vacía.");
                 if (value == DBNull.Value | value.Equals("null")) { this._FechaRecepcionEnvio = DBNull.Value; return; }
-                // DateTime.Parse follows the current culture, so how day and month are read
-                // depends on the server settings. The stored text always includes the time. For
-                // example, "05-03-2024 14:20" becomes "2024-03-05T14:20:00" under a day-first
-                // culture.
-                try { this._FechaRecepcionEnvio = DateTime.Parse(value.ToString()).ToString("yyyy-MM-ddTHH:mm:ss"); }
+                // Day and month are read day first, whatever the server's culture. The stored text
+                // always includes the time. For example, "05-03-2024 14:20" becomes
+                // "2024-03-05T14:20:00".
+                try { this._FechaRecepcionEnvio = Helper.LeerFecha(value).ToString("yyyy-MM-ddTHH:mm:ss"); }
                 catch
                 {
                     throw new Exception("La fecha de recepción del envio debe estar en formato dd-mm-aaaa");
@@ -146,6 +145,7 @@ namespace dte
                 // A matching name or member ends up as the text of its numeric code. For example,
                 // a member whose value is 3 becomes "3", which the numeric checks below then
                 // parse.
+                if (!Helper.EsValorVacio(value))
                 if (Enum.IsDefined(typeof(Tipos.EstadoRecepcionEnvio), value))
                 {
                     if (value is string) value = Enum.Parse(typeof(Tipos.EstadoRecepcionEnvio), value.ToString());
@@ -167,7 +167,7 @@ namespace dte
                 // and parse as a short.
                 var l = 3;
                 if (value == null) { this._EstadoRecepcionEnvio = DBNull.Value; return; }
-                if (value.ToString().Equals("null")) { this._EstadoRecepcionEnvio = DBNull.Value; return; }
+                if (value.ToString().Equals("null") | value == DBNull.Value) { this._EstadoRecepcionEnvio = DBNull.Value; return; }
                 if (value.ToString().Equals("")) throw new Exception("El estado de la recepción del envío no puede estar vacío.");
                 if (value.ToString().Length > l) throw new Exception("El estado de la recepción del envío no puede tener más de " + l.ToString() + " dígitos.");
                 try
@@ -194,7 +194,7 @@ namespace dte
                 // The state's description is put in front, followed by ". ", unless the text
                 // already contains it. For example, a description "X" with the text "detalle"
                 // becomes "X. detalle".
-                if (!value.ToString().Contains(Tipos.GetDescription(a))) value = Tipos.GetDescription(a) + ". " + value.ToString();
+                if (value != null && !value.ToString().Contains(Tipos.GetDescription(a))) value = Tipos.GetDescription(a) + ". " + value.ToString();
                 var l = 256;
                 if (value == null) { this._GlosaEstadoRecepcion = DBNull.Value; return; }
                 if (value.Equals("null") | value == DBNull.Value) { this._GlosaEstadoRecepcion = DBNull.Value; return; }
@@ -249,6 +249,7 @@ namespace dte
                 // A description is turned into its TipoDTE member first. A name or a number then
                 // resolves to the text of its numeric code.
                 try { value = Tipos.GetValueFromDescription<Tipos.TipoDTE>(value.ToString()); } catch { }
+                if (!Helper.EsValorVacio(value))
                 if (Enum.IsDefined(typeof(Tipos.TipoDTE), value))
                 {
                     if (value is string) value = Enum.Parse(typeof(Tipos.TipoDTE), value.ToString());
@@ -267,7 +268,7 @@ namespace dte
                 }
                 var l = 3;
                 if (value == null) { this._TipoDocumento = DBNull.Value; return; }
-                if (value.ToString().Equals("null")) { this._TipoDocumento = DBNull.Value; return; }
+                if (value.ToString().Equals("null") | value == DBNull.Value) { this._TipoDocumento = DBNull.Value; return; }
                 if (value.ToString().Equals("")) throw new Exception("El tipo de documento no puede estar vacío.");
                 // Type codes have at most 3 digits.
                 if (value.ToString().Length > l) throw new Exception("El tipo de documento no puede tener más de " + l.ToString() + " dígitos.");
@@ -309,8 +310,8 @@ namespace dte
                 if (value.Equals("")) throw new Exception("La fecha de emisión del documento no puede estar vacía.");
                 if (value == DBNull.Value | value.Equals("null")) { this._FechaDocumento = DBNull.Value; return; }
                 // Only the date part is stored. For example, "05-03-2024" becomes "2024-03-05"
-                // under a day-first culture. Any time in the input is dropped.
-                try { this._FechaDocumento = DateTime.Parse(value.ToString()).ToString("yyyy-MM-dd"); }
+                // whatever the culture. Any time in the input is dropped.
+                try { this._FechaDocumento = Helper.LeerFecha(value).ToString("yyyy-MM-dd"); }
                 catch
                 {
                     throw new Exception("La fecha de emisión del documento debe estar en formato dd-mm-aaaa");
@@ -390,6 +391,7 @@ namespace dte
             {
                 // Same resolution as for the reception state, using the EstadoDTE enum.
                 try { value = Tipos.GetValueFromDescription<Tipos.EstadoDTE>(value.ToString()); } catch { }
+                if (!Helper.EsValorVacio(value))
                 if (Enum.IsDefined(typeof(Tipos.EstadoDTE), value))
                 {
                     if (value is string) value = Enum.Parse(typeof(Tipos.EstadoDTE), value.ToString());
@@ -407,7 +409,7 @@ namespace dte
                 // The document state holds at most 2 digits, so only codes 0 to 99 can be stored.
                 var l = 2;
                 if (value == null) { this._EstadoDTE = DBNull.Value; return; }
-                if (value.ToString().Equals("null")) { this._EstadoDTE = DBNull.Value; return; }
+                if (value.ToString().Equals("null") | value == DBNull.Value) { this._EstadoDTE = DBNull.Value; return; }
                 if (value.ToString().Equals("")) throw new Exception("El estado de un documento no puede estar vacío.");
                 if (value.ToString().Length > l) throw new Exception("El estado de un documento no puede tener más de " + l.ToString() + " dígitos.");
                 try
@@ -428,7 +430,7 @@ namespace dte
                 var a = (Tipos.EstadoDTE)Enum.Parse(typeof(Tipos.EstadoDTE), this.EstadoDTE.ToString());
                 // The stored EstadoDTE description is prefixed unless it is already present. The
                 // 256-character limit includes that prefix.
-                if (!value.ToString().Contains(Tipos.GetDescription(a))) value = Tipos.GetDescription(a) + ". " + value.ToString();
+                if (value != null && !value.ToString().Contains(Tipos.GetDescription(a))) value = Tipos.GetDescription(a) + ". " + value.ToString();
                 var l = 256;
                 if (value == null) { this._GlosaEstadoDTE = DBNull.Value; return; }
                 if (value.Equals("null") | value == DBNull.Value) { this._GlosaEstadoDTE = DBNull.Value; return; }
@@ -512,7 +514,7 @@ namespace dte
                 if (value.Equals("")) throw new Exception("La fecha de emisión del documento no puede estar vacía.");
                 if (value == DBNull.Value | value.Equals("null")) { this._FechaDocumento = DBNull.Value; return; }
                 // Stored as a date only, in the form yyyy-MM-dd.
-                try { this._FechaDocumento = DateTime.Parse(value.ToString()).ToString("yyyy-MM-dd"); }
+                try { this._FechaDocumento = Helper.LeerFecha(value).ToString("yyyy-MM-dd"); }
                 catch
                 {
                     throw new Exception("La fecha de emisión del documento debe estar en formato dd-mm-aaaa");
@@ -570,6 +572,7 @@ namespace dte
                 // Resolved against EstadoRecepcionDocumento: a description, name or number ends up
                 // as the text of its numeric code.
                 try { value = Tipos.GetValueFromDescription<Tipos.EstadoRecepcionDocumento>(value.ToString()); } catch { }
+                if (!Helper.EsValorVacio(value))
                 if (Enum.IsDefined(typeof(Tipos.EstadoRecepcionDocumento), value))
                 {
                     if (value is string) value = Enum.Parse(typeof(Tipos.EstadoRecepcionDocumento), value.ToString());
@@ -587,7 +590,7 @@ namespace dte
                 // At most 2 digits, so only states 0 to 99 can be stored.
                 var l = 2;
                 if (value == null) { this._EstadoDocumento = DBNull.Value; return; }
-                if (value.ToString().Equals("null")) { this._EstadoDocumento = DBNull.Value; return; }
+                if (value.ToString().Equals("null") | value == DBNull.Value) { this._EstadoDocumento = DBNull.Value; return; }
                 if (value.ToString().Equals("")) throw new Exception("El estado de un documento no puede estar vacío.");
                 if (value.ToString().Length > l) throw new Exception("El estado de un documento no puede tener más de " + l.ToString() + " dígitos.");
                 try
@@ -612,7 +615,7 @@ namespace dte
                 // The EstadoRecepcionDocumento description is prefixed unless it is already
                 // contained in the text. The length limit is checked afterwards, so the prefix
                 // counts toward it.
-                if (!value.ToString().Contains(Tipos.GetDescription(a))) value = Tipos.GetDescription(a) + ". " + value.ToString();
+                if (value != null && !value.ToString().Contains(Tipos.GetDescription(a))) value = Tipos.GetDescription(a) + ". " + value.ToString();
                 var l = 256;
                 if (value == null) { this._GlosaEstadoDTE = DBNull.Value; return; }
                 if (value.Equals("null") | value == DBNull.Value) { this._GlosaEstadoDTE = DBNull.Value; return; }

@@ -37,7 +37,7 @@ namespace dte.Tests
                 Assert.Equal(122550L, d.MontoTotal);
                 Assert.Equal("A", d.FolioAnulado);
                 Assert.Equal(DBNull.Value, d.MontoExento);
-                Assert.Null(d.RazonSocial);
+                Assert.Equal(DBNull.Value, d.RazonSocial);
                 Assert.Equal(3, d.TablaIVANoRecuperable[0].CodigoIVANoRecuperable);
                 Assert.Equal(500L, d.TablaIVANoRecuperable[0].TotalMontoIVANoRecuperable);
                 Assert.Equal(27, d.TablaImpuestosRecargos[0].CodigoImpuestoRecargo);
@@ -64,7 +64,7 @@ namespace dte.Tests
         {
             var d = new LCV_Detalle { TipoDocumento = tipo };
             if (lanza) Assert.Equal("Debe ingresar el nombre o razón social cuando los documentos no son electrónicos", Datos.Error(() => _ = d.RazonSocial));
-            else Assert.Null(d.RazonSocial);
+            else Assert.Equal(DBNull.Value, d.RazonSocial);
         }
 
         [Fact]
@@ -110,6 +110,24 @@ namespace dte.Tests
                 Assert.Equal("1.5", t.FactorImpuestoAdicional);
                 Assert.Equal("19.5", new LCV_Detalle { TasaImpuesto = "19.5" }.TasaImpuesto);
             });
+        }
+
+        public static IEnumerable<object[]> OpcionalesVacios => new[]
+        {
+            new object[] { "Operacion", "", 1 }, new object[] { "Operacion", "null", DBNull.Value },
+            new object[] { "VentaSinCosto", "", DBNull.Value }, new object[] { "VentaSinCosto", "null", DBNull.Value },
+            new object[] { "FolioAnulado", "", DBNull.Value }, new object[] { "FolioAnulado", "null", DBNull.Value },
+            new object[] { "ExcepcionEmisorReceptor", "null", DBNull.Value },
+            new object[] { "TipoImpuesto", null, DBNull.Value }, new object[] { "TipoImpuesto", DBNull.Value, DBNull.Value },
+            new object[] { "TipoDocumentoReferencia", null, DBNull.Value }, new object[] { "TipoDocumentoReferencia", DBNull.Value, DBNull.Value },
+            new object[] { "TasaImpuesto", null, DBNull.Value }
+        };
+
+        [Theory]
+        [MemberData(nameof(OpcionalesVacios))]
+        public void OpcionalesVaciosSeGuardanComoDBNull(string propiedad, object valor, object esperado)
+        {
+            Assert.Equal(esperado, Datos.AsignarYLeer(new LCV_Detalle(), propiedad, valor));
         }
 
         [Fact]

@@ -50,6 +50,17 @@ namespace dte.Tests
             Assert.Equal(DBNull.Value, documento.CodigoEnvio);
         }
 
+        [Theory]
+        [InlineData(typeof(RespuestaDTE_RespuestaEnvios), "EstadoRecepcionEnvio")]
+        [InlineData(typeof(RespuestaDTE_RespuestaDocumentos), "TipoDocumento")]
+        [InlineData(typeof(RespuestaDTE_RespuestaDocumentos), "EstadoDTE")]
+        [InlineData(typeof(TablaDocumentosIncluidosEnvio), "EstadoDocumento")]
+        public void TiposYEstadosNulosSeGuardanComoDBNull(Type clase, string propiedad)
+        {
+            foreach (object valor in new object[] { null, DBNull.Value, "null" })
+                Assert.Equal(DBNull.Value, Datos.AsignarYLeer(Activator.CreateInstance(clase), propiedad, valor));
+        }
+
         [Fact]
         public void GlosaNecesitaElEstadoYNoRepiteSuDescripcion()
         {
