@@ -13,18 +13,18 @@ namespace dte
     public class RespuestaDTE_RespuestaEnvios
     {
         /// <summary>
-        /// Backs RecepcionDTE. It stays null until that property is first read or assigned.
+        /// Stays null until RecepcionDTE is first read or assigned.
         /// </summary>
-        System.Collections.Generic.List<TablaDocumentosIncluidosEnvio> _TablaDocumentosIncluidosEnvio;
+        List<TablaDocumentosIncluidosEnvio> _RecepcionDTE;
         public object NombreArchivo {
             get { if (this._NombreArchivo == null) { return DBNull.Value; } else { return this._NombreArchivo; } }
             set
             {
-                var l = 80;
+                var maximo = 80;
                 if (value == null) { this._NombreArchivo = DBNull.Value; return; }
                 if (value.Equals("null") | value == DBNull.Value) { this._NombreArchivo = DBNull.Value; return; }
                 if (value.Equals("")) throw new Exception("El nombre del archivo recibido no puede estar vacío.");
-                if (value.ToString().Length > l) throw new Exception("El nombre del archivo recibido no puede tener más de " + l.ToString() + " carácteres");
+                if (value.ToString().Length > maximo) throw new Exception("El nombre del archivo recibido no puede tener más de " + maximo.ToString() + " carácteres");
                 this._NombreArchivo = value.ToString().Trim();
             }
         } object _NombreArchivo;
@@ -54,19 +54,19 @@ namespace dte
             get { if (this._CodigoEnvio == null) { return DBNull.Value; } else { return this._CodigoEnvio; } }
             set
             {
-                var l = 10;
+                var maximo = 10;
                 // An over-long code is cut to its last 10 characters instead of being rejected.
                 // For example, "123456789012" is stored as 3456789012. After this cut, the length
                 // check below can no longer fail for non-null input.
-                if (value != null && value.ToString().Length > l) value = value.ToString().Substring(value.ToString().Length - l,l);
+                if (value != null && value.ToString().Length > maximo) value = value.ToString().Substring(value.ToString().Length - maximo,maximo);
                 if (value == null) { this._CodigoEnvio = DBNull.Value; return; }
                 if (value.ToString().Equals("null")) { this._CodigoEnvio = DBNull.Value; return; }
                 if (value.ToString().Equals("")) throw new Exception("El código del envío no puede estar vacío.");
                 // This check runs on the already shortened value.
-                if (value.ToString().Length > l) throw new Exception("El código del envío no puede tener más de " + l.ToString() + " dígitos.");
+                if (value.ToString().Length > maximo) throw new Exception("El código del envío no puede tener más de " + maximo.ToString() + " dígitos.");
                 try
                 {
-                    if (value.ToString().Length > l) value = value.ToString().Substring(value.ToString().Length - l);
+                    if (value.ToString().Length > maximo) value = value.ToString().Substring(value.ToString().Length - maximo);
                     // The code is kept as a long. A sign or a non-digit makes Parse throw, and the
                     // catch below turns that into the numeric message.
                     var i = long.Parse(value.ToString());
@@ -81,11 +81,11 @@ namespace dte
         public object IDEnvio {
             get { if (this._IDEnvio == null) { return DBNull.Value; } else { return this._IDEnvio; } }
             set {
-                var l = 80;
+                var maximo = 80;
                 if (value == null) { this._IDEnvio = DBNull.Value; return; }
                 if (value.Equals("null") | value == DBNull.Value) { this._IDEnvio = DBNull.Value; return; }
                 if (value.Equals("")) throw new Exception("El ID del envio no puede estar vacío.");
-                if (value.ToString().Length > l) throw new Exception("El ID del envio no puede tener más de " + l.ToString() + " carácteres");
+                if (value.ToString().Length > maximo) throw new Exception("El ID del envio no puede tener más de " + maximo.ToString() + " carácteres");
                 // The length limit is checked before spaces become dashes and before Trim.
                 // Surrounding blanks count toward the 80 characters, and "AB 12" is stored as
                 // "AB-12".
@@ -97,13 +97,13 @@ namespace dte
             get { if (this._Digest == null) { return DBNull.Value; } else { return this._Digest; } }
             set
             {
-                var l = 30;
+                var maximo = 30;
                 if (value == null) { this._Digest = DBNull.Value; return; }
                 if (value.Equals("null") | value == DBNull.Value) { this._Digest = DBNull.Value; return; }
                 // Unlike the other text fields, an empty digest is not an error. It is stored as
                 // DBNull.
                 if (value.Equals("")) { this._Digest = DBNull.Value; return; }
-                if (value.ToString().Length > l) throw new Exception("El digest del envio no puede tener más de " + l.ToString() + " carácteres");
+                if (value.ToString().Length > maximo) throw new Exception("El digest del envio no puede tener más de " + maximo.ToString() + " carácteres");
                 // Trimming happens after the length check, so padding counts toward the
                 // 30-character limit.
                 this._Digest = value.ToString().Trim();
@@ -113,12 +113,12 @@ namespace dte
             get { if (this._RutEmisor == null) { return DBNull.Value; } else { return this._RutEmisor; } }
             set
             {
-                var l = 10;
+                var maximo = 10;
                 if (value == null) { this._RutEmisor = DBNull.Value; return; }
                 if (value.Equals("null") | value == DBNull.Value) { this._RutEmisor = DBNull.Value; return; }
                 if (value.Equals("")) throw new Exception("El rut del emisor del envio no puede estar vacío.");
                 // The 10-character limit applies to the untrimmed text.
-                if (value.ToString().Length > l) throw new Exception("El rut del emisor del envio no puede tener más de " + l.ToString() + " carácteres");
+                if (value.ToString().Length > maximo) throw new Exception("El rut del emisor del envio no puede tener más de " + maximo.ToString() + " carácteres");
                 this._RutEmisor = value.ToString().Trim();
             }
         } object _RutEmisor;
@@ -126,11 +126,11 @@ namespace dte
             get { if (this._RutReceptor == null) { return DBNull.Value; } else { return this._RutReceptor; } }
             set
             {
-                var l = 10;
+                var maximo = 10;
                 if (value == null) { this._RutReceptor = DBNull.Value; return; }
                 if (value.Equals("null") | value == DBNull.Value) { this._RutReceptor = DBNull.Value; return; }
                 if (value.Equals("")) throw new Exception("El rut del receptor no puede estar vacío.");
-                if (value.ToString().Length > l) throw new Exception("El rut del receptor no puede tener más de " + l.ToString() + " carácteres");
+                if (value.ToString().Length > maximo) throw new Exception("El rut del receptor no puede tener más de " + maximo.ToString() + " carácteres");
                 this._RutReceptor = value.ToString().Trim();
             }
         } object _RutReceptor;
@@ -165,11 +165,11 @@ namespace dte
                 }
                 // From here on, the value is the numeric code as text. It must fit in 3 characters
                 // and parse as a short.
-                var l = 3;
+                var maximo = 3;
                 if (value == null) { this._EstadoRecepcionEnvio = DBNull.Value; return; }
                 if (value.ToString().Equals("null") | value == DBNull.Value) { this._EstadoRecepcionEnvio = DBNull.Value; return; }
                 if (value.ToString().Equals("")) throw new Exception("El estado de la recepción del envío no puede estar vacío.");
-                if (value.ToString().Length > l) throw new Exception("El estado de la recepción del envío no puede tener más de " + l.ToString() + " dígitos.");
+                if (value.ToString().Length > maximo) throw new Exception("El estado de la recepción del envío no puede tener más de " + maximo.ToString() + " dígitos.");
                 try
                 {
                     // short.Parse caps the code at 32767. Together with the 3-character limit,
@@ -190,18 +190,18 @@ namespace dte
                 if (this.EstadoRecepcionEnvio.ToString() == string.Empty) throw new Exception("No se puede guardar la glosa de un estado de recepcion que no se ha especificado.\nIndique el estado de recepcion del envio antes de continuar.");
                 // The stored state is an int. Its text is parsed back into the enum so that its
                 // description can be looked up.
-                var a = (Tipos.EstadoRecepcionEnvio)Enum.Parse(typeof(Tipos.EstadoRecepcionEnvio), this.EstadoRecepcionEnvio.ToString());
+                var estado = (Tipos.EstadoRecepcionEnvio)Enum.Parse(typeof(Tipos.EstadoRecepcionEnvio), this.EstadoRecepcionEnvio.ToString());
                 // The state's description is put in front, followed by ". ", unless the text
                 // already contains it. For example, a description "X" with the text "detalle"
                 // becomes "X. detalle".
-                if (value != null && !value.ToString().Contains(Tipos.GetDescription(a))) value = Tipos.GetDescription(a) + ". " + value.ToString();
-                var l = 256;
+                if (value != null && !value.ToString().Contains(Tipos.GetDescription(estado))) value = Tipos.GetDescription(estado) + ". " + value.ToString();
+                var maximo = 256;
                 if (value == null) { this._GlosaEstadoRecepcion = DBNull.Value; return; }
                 if (value.Equals("null") | value == DBNull.Value) { this._GlosaEstadoRecepcion = DBNull.Value; return; }
                 if (value.Equals("")) throw new Exception("La glosa del estado de la recepción no puede estar vacío.");
                 // The 256-character limit is checked after the description prefix is added, so the
                 // prefix uses part of the allowance.
-                if (value.ToString().Length > l) throw new Exception("La glosa del estado de la recepción no puede tener más de " + l.ToString() + " carácteres");
+                if (value.ToString().Length > maximo) throw new Exception("La glosa del estado de la recepción no puede tener más de " + maximo.ToString() + " carácteres");
                 this._GlosaEstadoRecepcion = value.ToString().Trim();
             }
         } object _GlosaEstadoRecepcion;
@@ -210,12 +210,12 @@ namespace dte
             get { if (this._NumeroDocumentos == null) { return DBNull.Value; } else { return this._NumeroDocumentos; } }
             set
             {
-                var l = 4;
+                var maximo = 4;
                 if (value == null) { this._NumeroDocumentos = DBNull.Value; return; }
                 if (value.ToString().Equals("null")) { this._NumeroDocumentos = DBNull.Value; return; }
                 // An empty count is stored as DBNull rather than rejected.
                 if (value.ToString().Equals("")) { this._NumeroDocumentos = DBNull.Value; return; }
-                if (value.ToString().Length > l) throw new Exception("La cantidad de documentos incluidos en el envio no puede tener más de " + l.ToString() + " dígitos.");
+                if (value.ToString().Length > maximo) throw new Exception("La cantidad de documentos incluidos en el envio no puede tener más de " + maximo.ToString() + " dígitos.");
                 try
                 {
                     // At most 4 characters parsed as a short, so the count ranges from 0 to 9999.
@@ -226,14 +226,14 @@ namespace dte
                 catch { throw new Exception("La cantidad de documentos incluidos en el envio debe ser numérica, entera y menor a 32000"); }
             }
         } object _NumeroDocumentos;
-        public System.Collections.Generic.List<TablaDocumentosIncluidosEnvio> RecepcionDTE        {
+        public List<TablaDocumentosIncluidosEnvio> RecepcionDTE        {
             // Reading this while the list is unset throws if NumeroDocumentos has a value.
             // NumeroDocumentos reads as empty text only when it is DBNull. Otherwise the first
             // read creates and keeps an empty list.
-            get { if (this._TablaDocumentosIncluidosEnvio == null){if (this.NumeroDocumentos.ToString() != string.Empty){ throw new Exception("Si ha especificado el numero de documentos, debe incluir esos documentos en la tabla.");} this._TablaDocumentosIncluidosEnvio=new List<TablaDocumentosIncluidosEnvio>() ;} ; return this._TablaDocumentosIncluidosEnvio; }
+            get { if (this._RecepcionDTE == null){if (this.NumeroDocumentos.ToString() != string.Empty){ throw new Exception("Si ha especificado el numero de documentos, debe incluir esos documentos en la tabla.");} this._RecepcionDTE=new List<TablaDocumentosIncluidosEnvio>() ;} ; return this._RecepcionDTE; }
             // Assigning replaces the list, including with null. A later read then applies the
             // check above again.
-            set { this._TablaDocumentosIncluidosEnvio = value; }
+            set { this._RecepcionDTE = value; }
         }
     }
     /// <summary>
@@ -266,12 +266,12 @@ namespace dte
                     }
                     else throw new Exception("El valor de El tipo de documento proporcionado no es numérico");
                 }
-                var l = 3;
+                var maximo = 3;
                 if (value == null) { this._TipoDocumento = DBNull.Value; return; }
                 if (value.ToString().Equals("null") | value == DBNull.Value) { this._TipoDocumento = DBNull.Value; return; }
                 if (value.ToString().Equals("")) throw new Exception("El tipo de documento no puede estar vacío.");
                 // Type codes have at most 3 digits.
-                if (value.ToString().Length > l) throw new Exception("El tipo de documento no puede tener más de " + l.ToString() + " dígitos.");
+                if (value.ToString().Length > maximo) throw new Exception("El tipo de documento no puede tener más de " + maximo.ToString() + " dígitos.");
                 try
                 {
                     int i = short.Parse(value.ToString());
@@ -285,13 +285,13 @@ namespace dte
             get { if (this._Folio == null) { return DBNull.Value; } else { return this._Folio; } }
             set
             {
-                var l = 10;
+                var maximo = 10;
                 if (value == null) { this._Folio = DBNull.Value; return; }
                 if (value.ToString().Equals("null")) { this._Folio = DBNull.Value; return; }
                 if (value.ToString().Equals("")) throw new Exception("El folio del documento no puede estar vacío.");
                 // The folio has at most 10 digits and is kept as a long, so values up to
                 // 9999999999 fit.
-                if (value.ToString().Length > l) throw new Exception("El folio del documento no puede tener más de " + l.ToString() + " dígitos.");
+                if (value.ToString().Length > maximo) throw new Exception("El folio del documento no puede tener más de " + maximo.ToString() + " dígitos.");
                 try
                 {
                     var i = long.Parse(value.ToString());
@@ -322,11 +322,11 @@ namespace dte
             get { if (this._RutEmisor == null) { return DBNull.Value; } else { return this._RutEmisor; } }
             set
             {
-                var l = 10;
+                var maximo = 10;
                 if (value == null) { this._RutEmisor = DBNull.Value; return; }
                 if (value.Equals("null") | value == DBNull.Value) { this._RutEmisor = DBNull.Value; return; }
                 if (value.Equals("")) throw new Exception("El rut del emisor no puede estar vacío.");
-                if (value.ToString().Length > l) throw new Exception("El rut del emisor no puede tener más de " + l.ToString() + " carácteres");
+                if (value.ToString().Length > maximo) throw new Exception("El rut del emisor no puede tener más de " + maximo.ToString() + " carácteres");
                 this._RutEmisor = value.ToString().Trim();
             }
         } object _RutEmisor;
@@ -334,11 +334,11 @@ namespace dte
             get { if (this._RutReceptor == null) { return DBNull.Value; } else { return this._RutReceptor; } }
             set
             {
-                var l = 10;
+                var maximo = 10;
                 if (value == null) { this._RutReceptor = DBNull.Value; return; }
                 if (value.Equals("null") | value == DBNull.Value) { this._RutReceptor = DBNull.Value; return; }
                 if (value.Equals("")) throw new Exception("El rut del receptor no puede estar vacío.");
-                if (value.ToString().Length > l) throw new Exception("El rut del receptor no puede tener más de " + l.ToString() + " carácteres");
+                if (value.ToString().Length > maximo) throw new Exception("El rut del receptor no puede tener más de " + maximo.ToString() + " carácteres");
                 this._RutReceptor = value.ToString().Trim();
             }
         } object _RutReceptor;
@@ -349,11 +349,11 @@ namespace dte
             {
                 // The total has at most 18 characters, which always fits in a long. "-" counts
                 // toward the length, but a negative value ends in the numeric message.
-                var l = 18;
+                var maximo = 18;
                 if (value == null) { this._MontoTotal = DBNull.Value; return; }
                 if (value.ToString().Equals("null")) { this._MontoTotal = DBNull.Value; return; }
                 if (value.ToString().Equals("")) throw new Exception("El monto total del DTE no puede estar vacío.");
-                if (value.ToString().Length > l) throw new Exception("El monto total del DTE no puede tener más de " + l.ToString() + " dígitos.");
+                if (value.ToString().Length > maximo) throw new Exception("El monto total del DTE no puede tener más de " + maximo.ToString() + " dígitos.");
                 try
                 {
                     var i = long.Parse(value.ToString());
@@ -368,14 +368,14 @@ namespace dte
             get { if (this._CodigoEnvio == null) { return DBNull.Value; } else { return this._CodigoEnvio; } }
             set
             {
-                var l = 10;
+                var maximo = 10;
                 // As with the submission code, only the last 10 characters of a longer code are
                 // kept.
-                if (value != null && value.ToString().Length > l) value = value.ToString().Substring(value.ToString().Length - l, l);
+                if (value != null && value.ToString().Length > maximo) value = value.ToString().Substring(value.ToString().Length - maximo, maximo);
                 if (value == null) { this._CodigoEnvio = DBNull.Value; return; }
                 if (value.ToString().Equals("null")) { this._CodigoEnvio = DBNull.Value; return; }
                 if (value.ToString().Equals("")) throw new Exception("El código del envio no puede estar vacío.");
-                if (value.ToString().Length > l) throw new Exception("El código del envio no puede tener más de " + l.ToString() + " dígitos.");
+                if (value.ToString().Length > maximo) throw new Exception("El código del envio no puede tener más de " + maximo.ToString() + " dígitos.");
                 try
                 {
                     var i = long.Parse(value.ToString());
@@ -407,11 +407,11 @@ namespace dte
                     else throw new Exception("El valor de El estado del documento proporcionado no es numérico");
                 }
                 // The document state holds at most 2 digits, so only codes 0 to 99 can be stored.
-                var l = 2;
+                var maximo = 2;
                 if (value == null) { this._EstadoDTE = DBNull.Value; return; }
                 if (value.ToString().Equals("null") | value == DBNull.Value) { this._EstadoDTE = DBNull.Value; return; }
                 if (value.ToString().Equals("")) throw new Exception("El estado de un documento no puede estar vacío.");
-                if (value.ToString().Length > l) throw new Exception("El estado de un documento no puede tener más de " + l.ToString() + " dígitos.");
+                if (value.ToString().Length > maximo) throw new Exception("El estado de un documento no puede tener más de " + maximo.ToString() + " dígitos.");
                 try
                 {
                     int i = short.Parse(value.ToString());
@@ -427,15 +427,15 @@ namespace dte
             {
                 // The document state must be set before its description can be attached.
                 if (this.EstadoDTE.ToString() == string.Empty) throw new Exception("No se puede guardar la glosa de un estado de recepcion que no se ha especificado.\nIndique el estado de recepcion del documento antes de continuar.");
-                var a = (Tipos.EstadoDTE)Enum.Parse(typeof(Tipos.EstadoDTE), this.EstadoDTE.ToString());
+                var estado = (Tipos.EstadoDTE)Enum.Parse(typeof(Tipos.EstadoDTE), this.EstadoDTE.ToString());
                 // The stored EstadoDTE description is prefixed unless it is already present. The
                 // 256-character limit includes that prefix.
-                if (value != null && !value.ToString().Contains(Tipos.GetDescription(a))) value = Tipos.GetDescription(a) + ". " + value.ToString();
-                var l = 256;
+                if (value != null && !value.ToString().Contains(Tipos.GetDescription(estado))) value = Tipos.GetDescription(estado) + ". " + value.ToString();
+                var maximo = 256;
                 if (value == null) { this._GlosaEstadoDTE = DBNull.Value; return; }
                 if (value.Equals("null") | value == DBNull.Value) { this._GlosaEstadoDTE = DBNull.Value; return; }
                 if (value.Equals("")) throw new Exception("La glosa del estado DTE no puede estar vacía.");
-                if (value.ToString().Length > l) throw new Exception("La glosa del estado DTE no puede tener más de " + l.ToString() + " carácteres");
+                if (value.ToString().Length > maximo) throw new Exception("La glosa del estado DTE no puede tener más de " + maximo.ToString() + " carácteres");
                 this._GlosaEstadoDTE = value.ToString().Trim();
             }
         } object _GlosaEstadoDTE;
@@ -446,11 +446,11 @@ namespace dte
             {
                 // The reason code has at most 3 digits, parsed as a short, so it ranges from 0 to
                 // 999.
-                var l = 3;
+                var maximo = 3;
                 if (value == null) { this._CodigoMotivoRechazoDiscrepancia = DBNull.Value; return; }
                 if (value.ToString().Equals("null")) { this._CodigoMotivoRechazoDiscrepancia = DBNull.Value; return; }
                 if (value.ToString().Equals("")) throw new Exception("El código del rechazo o discrepancia no puede estar vacío.");
-                if (value.ToString().Length > l) throw new Exception("El código del rechazo o discrepancia no puede tener más de " + l.ToString() + " dígitos.");
+                if (value.ToString().Length > maximo) throw new Exception("El código del rechazo o discrepancia no puede tener más de " + maximo.ToString() + " dígitos.");
                 try
                 {
                     int i = short.Parse(value.ToString());
@@ -473,11 +473,11 @@ namespace dte
             {
                 // Unlike RespuestaDTE_RespuestaDocumentos.TipoDocumento, no description or enum
                 // lookup is done here. Any number from 0 to 999 is accepted.
-                var l = 3;
+                var maximo = 3;
                 if (value == null) { this._TipoDocumento = DBNull.Value; return; }
                 if (value.ToString().Equals("null")) { this._TipoDocumento = DBNull.Value; return; }
                 if (value.ToString().Equals("")) throw new Exception("El tipo de documento no puede estar vacío.");
-                if (value.ToString().Length > l) throw new Exception("El tipo de documento no puede tener más de " + l.ToString() + " dígitos.");
+                if (value.ToString().Length > maximo) throw new Exception("El tipo de documento no puede tener más de " + maximo.ToString() + " dígitos.");
                 try
                 {
                     int i = short.Parse(value.ToString());
@@ -491,11 +491,11 @@ namespace dte
             get { if (this._Folio == null) { return DBNull.Value; } else { return this._Folio; } }
             set
             {
-                var l = 10;
+                var maximo = 10;
                 if (value == null) { this._Folio = DBNull.Value; return; }
                 if (value.ToString().Equals("null")) { this._Folio = DBNull.Value; return; }
                 if (value.ToString().Equals("")) throw new Exception("El folio del documento no puede estar vacío.");
-                if (value.ToString().Length > l) throw new Exception("El folio del documento no puede tener más de " + l.ToString() + " dígitos.");
+                if (value.ToString().Length > maximo) throw new Exception("El folio del documento no puede tener más de " + maximo.ToString() + " dígitos.");
                 try
                 {
                     var i = long.Parse(value.ToString());
@@ -525,11 +525,11 @@ namespace dte
             get { if (this._RutEmisor == null) { return DBNull.Value; } else { return this._RutEmisor; } }
             set
             {
-                var l = 10;
+                var maximo = 10;
                 if (value == null) { this._RutEmisor = DBNull.Value; return; }
                 if (value.Equals("null") | value == DBNull.Value) { this._RutEmisor = DBNull.Value; return; }
                 if (value.Equals("")) throw new Exception("El rut del emisor no puede estar vacío.");
-                if (value.ToString().Length > l) throw new Exception("El rut del emisor no puede tener más de " + l.ToString() + " carácteres");
+                if (value.ToString().Length > maximo) throw new Exception("El rut del emisor no puede tener más de " + maximo.ToString() + " carácteres");
                 this._RutEmisor = value.ToString().Trim();
             }
         } object _RutEmisor;
@@ -537,11 +537,11 @@ namespace dte
             get { if (this._RutReceptor == null) { return DBNull.Value; } else { return this._RutReceptor; } }
             set
             {
-                var l = 10;
+                var maximo = 10;
                 if (value == null) { this._RutReceptor = DBNull.Value; return; }
                 if (value.Equals("null") | value == DBNull.Value) { this._RutReceptor = DBNull.Value; return; }
                 if (value.Equals("")) throw new Exception("El rut del receptor no puede estar vacío.");
-                if (value.ToString().Length > l) throw new Exception("El rut del receptor no puede tener más de " + l.ToString() + " carácteres");
+                if (value.ToString().Length > maximo) throw new Exception("El rut del receptor no puede tener más de " + maximo.ToString() + " carácteres");
                 this._RutReceptor = value.ToString().Trim();
             }
         } object _RutReceptor;
@@ -551,11 +551,11 @@ namespace dte
             set
             {
                 // At most 18 characters, parsed as a non-negative long.
-                var l = 18;
+                var maximo = 18;
                 if (value == null) { this._MontoTotal = DBNull.Value; return; }
                 if (value.ToString().Equals("null")) { this._MontoTotal = DBNull.Value; return; }
                 if (value.ToString().Equals("")) throw new Exception("El monto total del DTE no puede estar vacío.");
-                if (value.ToString().Length > l) throw new Exception("El monto total del DTE no puede tener más de " + l.ToString() + " dígitos.");
+                if (value.ToString().Length > maximo) throw new Exception("El monto total del DTE no puede tener más de " + maximo.ToString() + " dígitos.");
                 try
                 {
                     var i = long.Parse(value.ToString());
@@ -588,11 +588,11 @@ namespace dte
                     else throw new Exception("El valor de El estado del documento proporcionado no es numérico");
                 }
                 // At most 2 digits, so only states 0 to 99 can be stored.
-                var l = 2;
+                var maximo = 2;
                 if (value == null) { this._EstadoDocumento = DBNull.Value; return; }
                 if (value.ToString().Equals("null") | value == DBNull.Value) { this._EstadoDocumento = DBNull.Value; return; }
                 if (value.ToString().Equals("")) throw new Exception("El estado de un documento no puede estar vacío.");
-                if (value.ToString().Length > l) throw new Exception("El estado de un documento no puede tener más de " + l.ToString() + " dígitos.");
+                if (value.ToString().Length > maximo) throw new Exception("El estado de un documento no puede tener más de " + maximo.ToString() + " dígitos.");
                 try
                 {
                     int i = short.Parse(value.ToString());
@@ -602,27 +602,24 @@ namespace dte
                 catch { throw new Exception("El estado de un documento debe ser numérico, entero y menor a 32000"); }
             }
         } object _EstadoDocumento;
-        /// <summary>
-        /// This property keeps its text in a field named _GlosaEstadoDTE.
-        /// </summary>
         public object GlosaEstadoRecepcionDocumento {
-            get { if (this._GlosaEstadoDTE == null) { return DBNull.Value; } else { return this._GlosaEstadoDTE; } }
+            get { if (this._GlosaEstadoRecepcionDocumento == null) { return DBNull.Value; } else { return this._GlosaEstadoRecepcionDocumento; } }
             set
             {
                 // EstadoDocumento must be set first, since its description is needed.
                 if (this.EstadoDocumento.ToString() == string.Empty) throw new Exception("No se puede guardar la glosa de un estado de recepcion que no se ha especificado.\nIndique el estado de recepcion del documento antes de continuar.");
-                var a = (Tipos.EstadoRecepcionDocumento)Enum.Parse(typeof(Tipos.EstadoRecepcionDocumento), this.EstadoDocumento.ToString());
+                var estado = (Tipos.EstadoRecepcionDocumento)Enum.Parse(typeof(Tipos.EstadoRecepcionDocumento), this.EstadoDocumento.ToString());
                 // The EstadoRecepcionDocumento description is prefixed unless it is already
                 // contained in the text. The length limit is checked afterwards, so the prefix
                 // counts toward it.
-                if (value != null && !value.ToString().Contains(Tipos.GetDescription(a))) value = Tipos.GetDescription(a) + ". " + value.ToString();
-                var l = 256;
-                if (value == null) { this._GlosaEstadoDTE = DBNull.Value; return; }
-                if (value.Equals("null") | value == DBNull.Value) { this._GlosaEstadoDTE = DBNull.Value; return; }
+                if (value != null && !value.ToString().Contains(Tipos.GetDescription(estado))) value = Tipos.GetDescription(estado) + ". " + value.ToString();
+                var maximo = 256;
+                if (value == null) { this._GlosaEstadoRecepcionDocumento = DBNull.Value; return; }
+                if (value.Equals("null") | value == DBNull.Value) { this._GlosaEstadoRecepcionDocumento = DBNull.Value; return; }
                 if (value.Equals("")) throw new Exception("La glosa del estado DTE no puede estar vacía.");
-                if (value.ToString().Length > l) throw new Exception("La glosa del estado DTE no puede tener más de " + l.ToString() + " carácteres");
-                this._GlosaEstadoDTE = value.ToString().Trim();
+                if (value.ToString().Length > maximo) throw new Exception("La glosa del estado DTE no puede tener más de " + maximo.ToString() + " carácteres");
+                this._GlosaEstadoRecepcionDocumento = value.ToString().Trim();
             }
-        } object _GlosaEstadoDTE;
+        } object _GlosaEstadoRecepcionDocumento;
     }
 }
