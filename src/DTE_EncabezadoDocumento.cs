@@ -17,8 +17,8 @@ namespace dte{
         /// still run.
         /// </summary>
         private bool verificarValoresVacios = true;
-        private object _CiudadEmisor, _ComunaEmisor, _DireccionEmisor, _CodigoSucursalSII, _CodigoActividadEconomica, _GiroEmisor, _RazonSocialEmisor, _RazonSocialReceptor, _GiroReceptor, _DireccionReceptor, _ComunaReceptor, _CiudadReceptor, _MontoNeto, _TasaIVA, _Folio, _IVA, _MontoExento, _MontoTotal, _TipoEmisorTrasladoExcepcional, _FolioAutorizacion, _FechaFolioAutorizacion, _Fecha, _RutEmisor, _IndicadorNoRebaja, _RutMandante, _RutReceptor, _Patente, _RutChofer, _NombreChofer, _DireccionDestino, _ComunaDestino, _CiudadDestino, _CodigoModalidadVenta, _ClausulaVentaExportacion, _TotalClausulaVentaExportacion, _CodigoViaTransporte, _CodigoPuertoEmbarque, _CodigoPuertoDesembarque, _Tara, _CodigoUnidadMedidaTara, _TotalPesoBruto, _CodigoUnidadPesoBruto, _TotalPesoNeto, _CodigoUnidadPesoNeto, _TotalBultos, _MontoBaseFaenamientoCarne, _MontoBaseMargenesComercializacion, _IVAPropio, _IVATercero, _IVANoRetenido, _ValorNetoComisiones, _ValorExentoComisiones, _IVAComisionesOtrosCargos, _MontoNOFacturable, _TipoCambio, _MontoNetoOtraMoneda, _MontoExentoOtraMoneda, _MontoBaseCarneOtraMoneda, 
-                            _MontoBaseMargenesComercialesOtraMoneda, _IVAOtraMoneda, _IVANRotraMoneda, _MontoTotalOtraMoneda, _TimeStamp, _TipoDTE, _TipoGuia, _TipoDespacho, _IndicadorServicio, _IndicadorMontosBrutos, _FormaPago;
+        private object _CiudadEmisor, _ComunaEmisor, _DireccionEmisor, _CodigoSucursalSII, _CodigoActividadEconomica, _GiroEmisor, _RazonSocialEmisor, _RazonSocialReceptor, _GiroReceptor, _DireccionReceptor, _ComunaReceptor, _CiudadReceptor, _MontoNeto, _TasaIVA, _Folio, _IVA, _MontoExento, _MontoTotal, _TipoEmisorTrasladoExcepcional, _FolioAutorizacion, _FechaFolioAutorizacion, _Fecha, _RutEmisor, _IndicadorNoRebaja, _RutMandante, _RutReceptor, _Patente, _RutChofer, _NombreChofer, _DireccionDestino, _ComunaDestino, _CiudadDestino, _CodigoModalidadVenta, _ClausulaVentaExportacion, _TotalClausulaVentaExportacion, _CodigoViaTransporte, _CodigoPuertoEmbarque, _CodigoPuertoDesembarque, _Tara, _CodigoUnidadMedidaTara, _TotalPesoBruto, _CodigoUnidadPesoBruto, _TotalPesoNeto, _CodigoUnidadPesoNeto, _TotalBultos, _MontoBaseFaenamientoCarne, _MontoBaseMargenesComercializacion, _IVAPropio, _IVATercero, _IVANoRetenido, _ValorNetoComisionesOtrosCargos, _ValorExentoComisionesOtrosCargos, _IVAComisionesOtrosCargos, _MontoNOFacturable, _TipoCambio, _MontoNetoOtraMoneda, _MontoExentoOtraMoneda, _MontoBaseFaenamientoCarneOtraMoneda, 
+                            _MontoBaseMargenesComercialesOtraMoneda, _IVAOtraMoneda, _IVANoRetenidoOtraMoneda, _MontoTotalOtraMoneda, _TimeStamp, _TipoDTE, _TipoGuia, _TipoDespacho, _IndicadorServicio, _IndicadorMontosBrutos, _FormaPago;
         private List<DTE_TablaImpuestosAdicionalesRetenciones> _TablaImpuestosAdicORetenciones, _TablaImpuestosAdicORetencionesOtraMoneda;
         private object _TipoTransaccionVenta;
 
@@ -104,11 +104,11 @@ namespace dte{
                     {
                         // Stored as a boxed int, which is what the (int) casts elsewhere in the
                         // class unbox.
-                        int TipoDTE = int.Parse(value.ToString());
-                        if (TipoDTE.ToString().Length > maximo)
+                        int tipodte = int.Parse(value.ToString());
+                        if (tipodte.ToString().Length > maximo)
                             throw new Exception("El tipo de documento electrónico no puede tener más de " + maximo.ToString() + " dígitos.");
 
-                        _TipoDTE = TipoDTE;
+                        _TipoDTE = tipodte;
                     }
                     catch
                     {
@@ -294,7 +294,7 @@ namespace dte{
                 {
                     // Reading TipoDTE here means the getter also throws whenever the document type
                     // is unset.
-                    if ((int)TipoDTE == 52)
+                    if ((int)TipoDTE == (int)Tipos.TipoDTE.GuiaDespachoElectronica)
                         throw new Exception("El tipo de indicador de traslado de bienes no puede estar vacío.");
 
                     _TipoGuia = string.Empty;
@@ -346,7 +346,7 @@ namespace dte{
                     _TipoGuia = string.Empty;
                     // An empty guide type is rejected only for document type 52 and only when
                     // empty checks are on. For every other type it stays string.Empty.
-                    if ((int)TipoDTE == 52)
+                    if ((int)TipoDTE == (int)Tipos.TipoDTE.GuiaDespachoElectronica)
                         if (verificarValoresVacios)
                             throw new Exception("El tipo de guía no puede estar vacío.");
                 }
@@ -449,7 +449,7 @@ namespace dte{
             get
             {
                 if (_IndicadorMontosBrutos == null)
-                    _IndicadorMontosBrutos = 0;
+                    _IndicadorMontosBrutos = (int)Tipos.IndicadorMontosBrutos.No;
 
                 return _IndicadorMontosBrutos;
             }
@@ -492,7 +492,7 @@ namespace dte{
                     _IndicadorMontosBrutos = string.Empty;
                 else
                 if (value.ToString().Equals(""))
-                    _IndicadorMontosBrutos = 0;
+                    _IndicadorMontosBrutos = (int)Tipos.IndicadorMontosBrutos.No;
                 else
                 {
                     try
@@ -784,7 +784,7 @@ namespace dte{
                 // The ToString comparison stops an unset guide type (string.Empty) from reaching the
                 // (int) cast.
                 if (verificarValoresVacios && _TipoEmisorTrasladoExcepcional == null && TipoGuia.ToString() != string.Empty)
-                    if ((int)TipoGuia == 8 || (int)TipoGuia == 9)
+                    if ((int)TipoGuia == (int)Tipos.TipoGuia.Traslado_para_exportación_no_venta || (int)TipoGuia == (int)Tipos.TipoGuia.Venta_para_exportación)
                         throw new Exception("Debe seleccionar un tipo de emisor de traslado excepcional para guias de exportación.");
                 if (_TipoEmisorTrasladoExcepcional == null)
                     _TipoEmisorTrasladoExcepcional = string.Empty;
@@ -834,7 +834,7 @@ namespace dte{
                     // An empty value is rejected only for guide types 8 and 9, and only with empty
                     // checks on.
                     if (verificarValoresVacios && TipoGuia.ToString() != string.Empty)
-                        if ((int)TipoGuia == 8 || (int)TipoGuia == 9)
+                        if ((int)TipoGuia == (int)Tipos.TipoGuia.Traslado_para_exportación_no_venta || (int)TipoGuia == (int)Tipos.TipoGuia.Venta_para_exportación)
                             throw new Exception("El tipo de emisor de traslado excepcional no puede estar vacío.");
                 }
                 else
@@ -864,7 +864,7 @@ namespace dte{
                 // The ToString comparison stops string.Empty from reaching the (int) cast on the
                 // next line.
                 if (_FolioAutorizacion == null && TipoEmisorTrasladoExcepcional.ToString() != string.Empty)
-                    if ((int)TipoEmisorTrasladoExcepcional == 4)
+                    if ((int)TipoEmisorTrasladoExcepcional == (int)Tipos.TipoEmisorTrasladoExcepcional.Contribuyente_autorizado)
                         throw new Exception("Debe ingresar el folio de autorización del SII cuando el tipo de emisor de traslado excepcional es \"Contribuyente autorizado\"");
                 if (_FolioAutorizacion == null)
                     _FolioAutorizacion = string.Empty;
@@ -876,12 +876,12 @@ namespace dte{
                 try
                 {
                     // Accepts up to 5 digits. Every failure is reported as "debe ser numerico".
-                    int FolioAutorizacion = int.Parse(value.ToString());
-                    int MaxLength = 5;
-                    if (FolioAutorizacion.ToString().Length > MaxLength)
-                        throw new Exception("El folio de autorización no puede tener más de " + MaxLength + " digitos");
+                    int folioautorizacion = int.Parse(value.ToString());
+                    int maximo = 5;
+                    if (folioautorizacion.ToString().Length > maximo)
+                        throw new Exception("El folio de autorización no puede tener más de " + maximo + " digitos");
 
-                    _FolioAutorizacion = FolioAutorizacion;
+                    _FolioAutorizacion = folioautorizacion;
                 }
                 catch
                 {
@@ -897,7 +897,7 @@ namespace dte{
             get
             {
                 if (_FechaFolioAutorizacion == null && TipoEmisorTrasladoExcepcional.ToString() != string.Empty)
-                    if ((int)TipoEmisorTrasladoExcepcional == 4)
+                    if ((int)TipoEmisorTrasladoExcepcional == (int)Tipos.TipoEmisorTrasladoExcepcional.Contribuyente_autorizado)
                         throw new Exception("Debe ingresar el folio de autorización del SII cuando el tipo de emisor de traslado excepcional es \"Contribuyente autorizado\"");
                 if (_FechaFolioAutorizacion == null)
                     _FechaFolioAutorizacion = string.Empty;
@@ -942,15 +942,15 @@ namespace dte{
 
                 try
                 {
-                    int CodigoSucursal = int.Parse(value.ToString());
+                    int codigosucursal = int.Parse(value.ToString());
 
                     // Zero is rejected here, unlike Folio, where zero is allowed.
-                    if (CodigoSucursal <= 0)
+                    if (codigosucursal <= 0)
                         throw new Exception("El código de la sucursal SII no debe ser menor o igual a cero.");
-                    if (CodigoSucursal.ToString().Length > maximo)
+                    if (codigosucursal.ToString().Length > maximo)
                         throw new Exception("El código de la sucursal SII no puede tener más de " + maximo.ToString() + " dígitos.");
 
-                    _CodigoSucursalSII = CodigoSucursal;
+                    _CodigoSucursalSII = codigosucursal;
                 }
                 catch
                 {
@@ -983,7 +983,7 @@ namespace dte{
                 {
                     _DireccionEmisor = string.Empty;
                     if (verificarValoresVacios)
-                        if ((int)this.TipoDTE == 61 || 112 == (int)this.TipoDTE || 56 == (int)this.TipoDTE || 111 == (int)this.TipoDTE) // notas de crédito y débito
+                        if ((int)this.TipoDTE == (int)Tipos.TipoDTE.NotaCreditoElectronica || (int)Tipos.TipoDTE.NotaCreditoExportacion == (int)this.TipoDTE || (int)Tipos.TipoDTE.NotaDebitoElectronica == (int)this.TipoDTE || (int)Tipos.TipoDTE.NotaDebitoExportacion == (int)this.TipoDTE)
                             _DireccionEmisor = string.Empty;
                         else
                             throw new Exception("La dirección del emisor no puede estar vacía.");
@@ -1017,10 +1017,10 @@ namespace dte{
                 {
                     _ComunaEmisor = string.Empty;
                     if (verificarValoresVacios)
-                        if ((int)this.TipoDTE == 61 ||
-                            (int)this.TipoDTE == 112 ||
-                            (int)this.TipoDTE == 56 ||
-                            (int)this.TipoDTE == 111)// notas de crédito y débito
+                        if ((int)this.TipoDTE == (int)Tipos.TipoDTE.NotaCreditoElectronica ||
+                            (int)this.TipoDTE == (int)Tipos.TipoDTE.NotaCreditoExportacion ||
+                            (int)this.TipoDTE == (int)Tipos.TipoDTE.NotaDebitoElectronica ||
+                            (int)this.TipoDTE == (int)Tipos.TipoDTE.NotaDebitoExportacion)
                             _ComunaEmisor = string.Empty;
                         else
                             throw new Exception("La comuna del emisor no puede estar vacía.");
@@ -1164,7 +1164,7 @@ namespace dte{
                 {
                     _GiroReceptor = string.Empty;
                     if (verificarValoresVacios)
-                        if ((int)TipoDTE == 61 || 112 == (int)TipoDTE || 56 == (int)TipoDTE || 111 == (int)TipoDTE || 110 == (int)TipoDTE) // nota de credito, nota de credito eletronica compra chile, nota de debito, nota de debito eletronica compra, factura de exportación electrónica
+                        if ((int)TipoDTE == (int)Tipos.TipoDTE.NotaCreditoElectronica || (int)Tipos.TipoDTE.NotaCreditoExportacion == (int)TipoDTE || (int)Tipos.TipoDTE.NotaDebitoElectronica == (int)TipoDTE || (int)Tipos.TipoDTE.NotaDebitoExportacion == (int)TipoDTE || (int)Tipos.TipoDTE.FacturaExportacion == (int)TipoDTE)
                             _GiroReceptor = string.Empty;
                         else
                             throw new Exception("El giro del receptor no puede estar vacío.");
@@ -1179,7 +1179,7 @@ namespace dte{
                 {
                     _GiroReceptor = string.Empty;
                     if (verificarValoresVacios)
-                        if ((int)TipoDTE == 61 || 112 == (int)TipoDTE || 56 == (int)TipoDTE || 111 == (int)TipoDTE || 110 == (int)TipoDTE) // nota de credito, nota de credito eletronica compra chile, nota de debito, nota de debito eletronica compra, factura de exportación electrónica
+                        if ((int)TipoDTE == (int)Tipos.TipoDTE.NotaCreditoElectronica || (int)Tipos.TipoDTE.NotaCreditoExportacion == (int)TipoDTE || (int)Tipos.TipoDTE.NotaDebitoElectronica == (int)TipoDTE || (int)Tipos.TipoDTE.NotaDebitoExportacion == (int)TipoDTE || (int)Tipos.TipoDTE.FacturaExportacion == (int)TipoDTE)
                             _GiroReceptor = string.Empty;
                         else
                             throw new Exception("El giro del receptor no puede estar vacío.");
@@ -1203,7 +1203,7 @@ namespace dte{
                 {
                     _DireccionReceptor = string.Empty;
                     if (verificarValoresVacios)
-                        if ((int)TipoDTE == 61 || 112 == (int)TipoDTE || 56 == (int)TipoDTE || 111 == (int)TipoDTE) // nota de crédito, nota de crédito electrónica, nota de debito, nota de debito electronica de compra
+                        if ((int)TipoDTE == (int)Tipos.TipoDTE.NotaCreditoElectronica || (int)Tipos.TipoDTE.NotaCreditoExportacion == (int)TipoDTE || (int)Tipos.TipoDTE.NotaDebitoElectronica == (int)TipoDTE || (int)Tipos.TipoDTE.NotaDebitoExportacion == (int)TipoDTE)
                             _DireccionReceptor = string.Empty;
                         else
                             throw new Exception("La dirección del receptor no puede estar vacía.");
@@ -1218,7 +1218,7 @@ namespace dte{
                 {
                     _DireccionReceptor = string.Empty;
                     if (verificarValoresVacios)
-                        if ((int)TipoDTE == 61 || 112 == (int)TipoDTE || 56 == (int)TipoDTE || 111 == (int)TipoDTE)  // nota de crédito, nota de credito electronica, nota de debito, nota de debito electrónico
+                        if ((int)TipoDTE == (int)Tipos.TipoDTE.NotaCreditoElectronica || (int)Tipos.TipoDTE.NotaCreditoExportacion == (int)TipoDTE || (int)Tipos.TipoDTE.NotaDebitoElectronica == (int)TipoDTE || (int)Tipos.TipoDTE.NotaDebitoExportacion == (int)TipoDTE)
                             _DireccionReceptor = string.Empty;
                         else
                             throw new Exception("La dirección del receptor no puede estar vacía.");
@@ -1241,7 +1241,7 @@ namespace dte{
                 {
                     _ComunaReceptor = string.Empty;
                     if (verificarValoresVacios)
-                        if ((int)TipoDTE == 61 || 112 == (int)TipoDTE || 56 == (int)TipoDTE || 111 == (int)TipoDTE || 110 == (int)TipoDTE) // nota de crédito, nota de credito electrónica, nota de débito, nota de debito electronica, factura de exportadión electrónica
+                        if ((int)TipoDTE == (int)Tipos.TipoDTE.NotaCreditoElectronica || (int)Tipos.TipoDTE.NotaCreditoExportacion == (int)TipoDTE || (int)Tipos.TipoDTE.NotaDebitoElectronica == (int)TipoDTE || (int)Tipos.TipoDTE.NotaDebitoExportacion == (int)TipoDTE || (int)Tipos.TipoDTE.FacturaExportacion == (int)TipoDTE)
                             _ComunaReceptor = string.Empty;
                         else
                             throw new Exception("La comuna del receptor no puede estar vacía.");
@@ -1255,7 +1255,7 @@ namespace dte{
                 {
                     _ComunaReceptor = string.Empty;
                     if (verificarValoresVacios)
-                        if ((int)TipoDTE == 61 || 112 == (int)TipoDTE || 56 == (int)TipoDTE || 111 == (int)TipoDTE || 110 == (int)TipoDTE) // nota de crédito, nota de credito electrónica,  nota de debito, nota de debito electrónica, factura de exportación electrónica
+                        if ((int)TipoDTE == (int)Tipos.TipoDTE.NotaCreditoElectronica || (int)Tipos.TipoDTE.NotaCreditoExportacion == (int)TipoDTE || (int)Tipos.TipoDTE.NotaDebitoElectronica == (int)TipoDTE || (int)Tipos.TipoDTE.NotaDebitoExportacion == (int)TipoDTE || (int)Tipos.TipoDTE.FacturaExportacion == (int)TipoDTE)
                             _ComunaReceptor = string.Empty;
                         else
                             throw new Exception("La comuna del receptor no puede estar vacía.");
@@ -1281,7 +1281,7 @@ namespace dte{
                 {
                     _CiudadReceptor = string.Empty;
                     if (verificarValoresVacios)
-                        if ((int)TipoDTE == 110) // factura de exportación electrónica
+                        if ((int)TipoDTE == (int)Tipos.TipoDTE.FacturaExportacion)
                             throw new Exception("La ciudad del receptor extrangero no puede estar vacía.");
                 }
                 return _CiudadReceptor;
@@ -1293,7 +1293,7 @@ namespace dte{
                 {
                     _CiudadReceptor = string.Empty;
                     if (verificarValoresVacios)
-                        if ((int)TipoDTE == 110) // factura de exportación electrónica
+                        if ((int)TipoDTE == (int)Tipos.TipoDTE.FacturaExportacion)
                             throw new Exception("La ciudad del receptor extrangero no puede estar vacía.");
                 }
                 else
@@ -1618,16 +1618,16 @@ namespace dte{
                     {
                         // decimal.Parse follows the current culture, which is why the text was
                         // rewritten with the separator first.
-                        decimal ClausulaVenta = decimal.Parse(value.ToString());
+                        decimal clausulaventa = decimal.Parse(value.ToString());
 
                         // This exception is not a FormatException, so it passes through the catch
                         // with its own message.
-                        if (ClausulaVenta < 0)
+                        if (clausulaventa < 0)
                             throw new Exception(mensaje_negativo);
 
                         // Stored as text with "." as separator, whatever the culture: 1234,56 is
                         // stored as "1234.56".
-                        _TotalClausulaVentaExportacion = ClausulaVenta.ToString().Replace(separador, ".");
+                        _TotalClausulaVentaExportacion = clausulaventa.ToString().Replace(separador, ".");
                     }
                     catch(FormatException)
                     {
@@ -2062,7 +2062,7 @@ namespace dte{
                 {
                     _TotalBultos = string.Empty;
                     if (verificarValoresVacios)
-                        if ((int)TipoDTE == 110) // factura de exportación electrónica
+                        if ((int)TipoDTE == (int)Tipos.TipoDTE.FacturaExportacion)
                             throw new Exception("El total de bultos no puede estar vacío.");
                 }
 
@@ -2154,7 +2154,7 @@ namespace dte{
                 if (_MontoExento == null)
                 {
                     // This also reads TipoDTE, which throws while the document type is unset.
-                    if ((int)TipoDTE == 34 || (int)TipoDTE == 110 || (int)TipoDTE == 112 || (int)TipoDTE == 111) // factura exenta, factura de exportación y notas de exportación
+                    if ((int)TipoDTE == (int)Tipos.TipoDTE.FacturaExentaElectronica || (int)TipoDTE == (int)Tipos.TipoDTE.FacturaExportacion || (int)TipoDTE == (int)Tipos.TipoDTE.NotaCreditoExportacion || (int)TipoDTE == (int)Tipos.TipoDTE.NotaDebitoExportacion)
                         throw new Exception("El monto exento no puede estar vacío");
 
                     _MontoExento = string.Empty;
@@ -2169,7 +2169,7 @@ namespace dte{
                 {
                     // An empty value for those types is rejected in the setter too, before any
                     // value is stored.
-                    if ((int)TipoDTE == 34 || (int)TipoDTE == 110 || (int)TipoDTE == 112 || (int)TipoDTE == 111) // factura exenta, factura de exportación y notas de exportación
+                    if ((int)TipoDTE == (int)Tipos.TipoDTE.FacturaExentaElectronica || (int)TipoDTE == (int)Tipos.TipoDTE.FacturaExportacion || (int)TipoDTE == (int)Tipos.TipoDTE.NotaCreditoExportacion || (int)TipoDTE == (int)Tipos.TipoDTE.NotaDebitoExportacion)
                         throw new Exception("El monto exento no puede estar vacío");
 
                     _MontoExento = string.Empty;
@@ -2511,28 +2511,28 @@ namespace dte{
             }
         }
         /// <summary>
-        /// The name differs from its backing field _ValorNetoComisiones. Optional long amount.
+        /// Optional long amount.
         /// </summary>
         public object ValorNetoComisionesOtrosCargos
         {
             get
             {
-                if (_ValorNetoComisiones == null)
-                    _ValorNetoComisiones = string.Empty;
+                if (_ValorNetoComisionesOtrosCargos == null)
+                    _ValorNetoComisionesOtrosCargos = string.Empty;
 
-                return _ValorNetoComisiones;
+                return _ValorNetoComisionesOtrosCargos;
             }
             set
             {
                 int maximo = 18;
                 if (value == null)
-                    _ValorNetoComisiones = string.Empty;
+                    _ValorNetoComisionesOtrosCargos = string.Empty;
                 else
                 if (value.ToString().Equals("null"))
-                    _ValorNetoComisiones = string.Empty;
+                    _ValorNetoComisionesOtrosCargos = string.Empty;
                 else
                 if (value.ToString().Equals(""))
-                    _ValorNetoComisiones = string.Empty;
+                    _ValorNetoComisionesOtrosCargos = string.Empty;
                 else
                 {
                     try
@@ -2541,7 +2541,7 @@ namespace dte{
                         if (comisionesotroscargos.ToString().Length > maximo)
                             throw new Exception("El valor neto de comisiones y otros cargos no puede tener más de " + maximo + " dígitos.");
 
-                        _ValorNetoComisiones = comisionesotroscargos;
+                        _ValorNetoComisionesOtrosCargos = comisionesotroscargos;
                     }
                     catch
                     {
@@ -2551,37 +2551,37 @@ namespace dte{
             }
         }
         /// <summary>
-        /// Optional long amount, stored in _ValorExentoComisiones.
+        /// Optional long amount.
         /// </summary>
         public object ValorExentoComisionesOtrosCargos
         {
             get
             {
-                if (_ValorExentoComisiones == null)
-                    _ValorExentoComisiones = string.Empty;
+                if (_ValorExentoComisionesOtrosCargos == null)
+                    _ValorExentoComisionesOtrosCargos = string.Empty;
 
-                return _ValorExentoComisiones;
+                return _ValorExentoComisionesOtrosCargos;
             }
             set
             {
                 int maximo = 18;
                 if (value == null)
-                    _ValorExentoComisiones = string.Empty;
+                    _ValorExentoComisionesOtrosCargos = string.Empty;
                 else
                 if (value.ToString().Equals("null"))
-                    _ValorExentoComisiones = string.Empty;
+                    _ValorExentoComisionesOtrosCargos = string.Empty;
                 else
                 if (value.ToString().Equals(""))
-                    _ValorExentoComisiones = string.Empty;
+                    _ValorExentoComisionesOtrosCargos = string.Empty;
                 else
                 {
                     try
                     {
-                        long ivaretenido = long.Parse( value.ToString() );
-                        if (ivaretenido.ToString().Length > maximo)
+                        long exentocomisiones = long.Parse( value.ToString() );
+                        if (exentocomisiones.ToString().Length > maximo)
                             throw new Exception("El valor exento de las comisiones u otros cargos no puede tener más de " + maximo + " dígitos.");
 
-                        _ValorExentoComisiones = ivaretenido;
+                        _ValorExentoComisionesOtrosCargos = exentocomisiones;
                     }
                     catch
                     {
@@ -2695,11 +2695,11 @@ namespace dte{
                 {
                     try
                     {
-                        long notafacturable = long.Parse(value.ToString());
-                        if (notafacturable.ToString().Length > maximo)
+                        long montonofacturable = long.Parse(value.ToString());
+                        if (montonofacturable.ToString().Length > maximo)
                             throw new Exception("El monto no facturable no puede tener más de " + maximo + " dígitos.");
 
-                        _MontoNOFacturable = notafacturable;
+                        _MontoNOFacturable = montonofacturable;
                     }
                     catch
                     {
@@ -2891,17 +2891,16 @@ namespace dte{
             }
         }
         /// <summary>
-        /// Stored in _MontoBaseCarneOtraMoneda. Same decimal rules as the other foreign-currency
-        /// amounts.
+        /// Same decimal rules as the other foreign-currency amounts.
         /// </summary>
         public object MontoBaseFaenamientoCarneOtraMoneda
         {
             get
             {
-                if (_MontoBaseCarneOtraMoneda == null)
-                    _MontoBaseCarneOtraMoneda = string.Empty;
+                if (_MontoBaseFaenamientoCarneOtraMoneda == null)
+                    _MontoBaseFaenamientoCarneOtraMoneda = string.Empty;
 
-                return _MontoBaseCarneOtraMoneda;
+                return _MontoBaseFaenamientoCarneOtraMoneda;
             }
             set
             {
@@ -2924,13 +2923,13 @@ namespace dte{
                     decimales = splitcadena[1].Length;
 
                 if (value == null)
-                    _MontoBaseCarneOtraMoneda = string.Empty;
+                    _MontoBaseFaenamientoCarneOtraMoneda = string.Empty;
                 else
                 if (value.ToString().Equals("null"))
-                    _MontoBaseCarneOtraMoneda = string.Empty;
+                    _MontoBaseFaenamientoCarneOtraMoneda = string.Empty;
                 else
                 if (value.ToString().Equals(""))
-                    _MontoBaseCarneOtraMoneda = string.Empty;
+                    _MontoBaseFaenamientoCarneOtraMoneda = string.Empty;
                 else
                 {
                     if (enteros > maximo_enteros)
@@ -2940,7 +2939,7 @@ namespace dte{
                     try
                     {
                         decimal basecarne = decimal.Parse(value.ToString());
-                        _MontoBaseCarneOtraMoneda = basecarne.ToString().Replace(separador, ".");
+                        _MontoBaseFaenamientoCarneOtraMoneda = basecarne.ToString().Replace(separador, ".");
                     }
                     catch(FormatException)
                     {
@@ -3066,17 +3065,16 @@ namespace dte{
             }
         }
         /// <summary>
-        /// Stored in _IVANRotraMoneda, with the same decimal rules as the other foreign-currency
-        /// amounts.
+        /// Same decimal rules as the other foreign-currency amounts.
         /// </summary>
         public object IVANoRetenidoOtraMoneda
         {
             get
             {
-                if (_IVANRotraMoneda == null)
-                    _IVANRotraMoneda = string.Empty;
+                if (_IVANoRetenidoOtraMoneda == null)
+                    _IVANoRetenidoOtraMoneda = string.Empty;
 
-                return _IVANRotraMoneda;
+                return _IVANoRetenidoOtraMoneda;
             }
             set
             {
@@ -3099,13 +3097,13 @@ namespace dte{
                     decimales = splitcadena[1].Length;
 
                 if (value == null)
-                    _IVANRotraMoneda = string.Empty;
+                    _IVANoRetenidoOtraMoneda = string.Empty;
                 else
                 if (value.ToString().Equals("null"))
-                    _IVANRotraMoneda = string.Empty;
+                    _IVANoRetenidoOtraMoneda = string.Empty;
                 else
                 if (value.ToString().Equals(""))
-                    _IVANRotraMoneda = string.Empty;
+                    _IVANoRetenidoOtraMoneda = string.Empty;
                 else
                 {
                     if (enteros > maximo_enteros)
@@ -3115,7 +3113,7 @@ namespace dte{
                     try
                     {
                         decimal ivanoretenido = decimal.Parse(value.ToString());
-                        _IVANRotraMoneda = ivanoretenido.ToString().Replace(separador, ".");
+                        _IVANoRetenidoOtraMoneda = ivanoretenido.ToString().Replace(separador, ".");
                     }
                     catch (FormatException)
                     {
@@ -3209,16 +3207,15 @@ namespace dte{
                     try
                     {
                         // DateTime.Parse uses the current culture, and the input is trimmed first.
-                        DateTime TimeStamp = DateTime.Parse(value.ToString().Trim());
+                        DateTime timestamp = DateTime.Parse(value.ToString().Trim());
                         // The 50-character limit is checked on the culture's default rendering,
                         // not on the stored format.
-                        if (TimeStamp.ToString().Length > maximo)
+                        if (timestamp.ToString().Length > maximo)
                             throw new Exception("El timestamp no puede tener más de " + maximo + " carácteres");
 
                         // Stored as local date and time to the second, with no time zone or
-                        // fraction: "yyyy-MM-ddTHH:mm:ss".
-                        string format = "yyyy-MM-ddTHH:mm:ss";
-                        _TimeStamp = TimeStamp.ToString(format);
+                        // fraction.
+                        _TimeStamp = timestamp.ToString("yyyy-MM-ddTHH:mm:ss");
                     }
                     catch
                     {
