@@ -51,7 +51,7 @@ namespace dte
         private object _MontoLey18211;
         private List<LCV_TablaImpuestosRecargos> _TablaImpuestosRecargos;
         private object _MontoSinDerechoCredito;
-        private object _MontoIVARetTotal;
+        private object _MontoIVARetenidoTotal;
         private object _MontoIVARetenidoParcial;
         private object _CreditoEmpresasConstructoras;
         private object _GarantiaEnvases;
@@ -152,10 +152,9 @@ namespace dte
                         {
                             try
                             {
-                                int intValue = int.Parse(value.ToString());
                                 // The value is stored as a boxed int, not as the string, so the
                                 // database receives a numeric type.
-                                _TipoDocumento = intValue;
+                                _TipoDocumento = int.Parse(value.ToString());
                             }
                             catch (Exception ex)
                             {
@@ -201,8 +200,8 @@ namespace dte
                 {
                     try
                     {
-                        string TipoDteString = ((Tipos.IndicadorSINO)int.Parse(value.ToString())).ToString();
-                        if (!Enum.IsDefined(typeof(Tipos.IndicadorSINO), TipoDteString))
+                        string ExcepcionString = ((Tipos.IndicadorSINO)int.Parse(value.ToString())).ToString();
+                        if (!Enum.IsDefined(typeof(Tipos.IndicadorSINO), ExcepcionString))
                             throw new Exception("La excepcion de emisor/receptor no corresponde a ninguno de los códigos disponibles");
                     }
                     catch (Exception ex)
@@ -342,8 +341,8 @@ namespace dte
                 {
                     try
                     {
-                        string TipoDteString = ((Tipos.FolioAnulado)int.Parse(value.ToString())).ToString();
-                        if (!Enum.IsDefined(typeof(Tipos.FolioAnulado), TipoDteString))
+                        string FolioAnuladoString = ((Tipos.FolioAnulado)int.Parse(value.ToString())).ToString();
+                        if (!Enum.IsDefined(typeof(Tipos.FolioAnulado), FolioAnuladoString))
                             throw new Exception("El indicador de folio anulado no corresponde a ninguno de los códigos disponibles");
                     }
                     catch (Exception ex)
@@ -372,7 +371,7 @@ namespace dte
                     {
                         // The code "1" is mapped to the letter "A"; any other accepted code is
                         // stored as a database null.
-                        if(value.ToString().Equals("1"))
+                        if(value.ToString().Equals(((int)Tipos.FolioAnulado.Anulado).ToString()))
                             _FolioAnulado = "A";
                         else
                             _FolioAnulado = DBNull.Value;
@@ -432,7 +431,7 @@ namespace dte
                 {
                     // An empty value defaults the operation code to 1 instead of a database null.
                     if (value.ToString().Equals(""))
-                        _Operacion = 1;
+                        _Operacion = (int)Tipos.Operacion.Agrega;
                     else
                     {
                         if (value.ToString().Length > length)
@@ -552,7 +551,7 @@ namespace dte
 
                 string IntegerMessage = "La tasa de impuestos no puede tener más de " + MaxIntegerLength + " enteros.";
                 string FractionsMessage = "La tasa de impuestos no puede tener más de " + MaxFractionsLength + " decimales";
-                string NoNueric = "La tasa de impuestos debe ser numérica.";
+                string NoNumeric = "La tasa de impuestos debe ser numérica.";
                 string Negative = "La tasa de impuestos no puede ser menor que cero.";
 
                 // Dots are swapped for the configured separator so that decimal.Parse below can
@@ -562,14 +561,14 @@ namespace dte
                 // Splitting on the separator gives the integer part and the fraction part. For
                 // example, "19.5" gives IntegerLength 2 and FractionsLength 1. "123.456" fails on
                 // its 3 decimals, and "1000" fails on its 4 integer digits.
-                string[] Split = Convert.ToString(value).Split(separador.ToCharArray());
+                string[] Parts = Convert.ToString(value).Split(separador.ToCharArray());
 
                 // Any minus sign is counted as an integer digit, so "-100" is rejected as too long
                 // before the sign check is reached.
-                if(Split.GetLength(0) > 0)
-                    IntegerLength = Split[0].Length;
-                if (Split.GetLength(0) > 1)
-                    FractionsLength = Split[1].Length;
+                if(Parts.GetLength(0) > 0)
+                    IntegerLength = Parts[0].Length;
+                if (Parts.GetLength(0) > 1)
+                    FractionsLength = Parts[1].Length;
 
                 if (value == null)
                 {
@@ -585,9 +584,9 @@ namespace dte
                 }
                 else
                 {
-                    if (IntegerLength > (MaxIntegerLength))
+                    if (IntegerLength > MaxIntegerLength)
                         throw new Exception(IntegerMessage);
-                    else if (FractionsLength > (MaxFractionsLength))
+                    else if (FractionsLength > MaxFractionsLength)
                         throw new Exception(FractionsMessage);
                     else
                     {
@@ -608,7 +607,7 @@ namespace dte
                         }
                         catch (FormatException)
                         {
-                            throw new Exception(NoNueric);
+                            throw new Exception(NoNumeric);
                         }
                     }
                 }
@@ -1019,8 +1018,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _MontoExento = intValue;
+                            _MontoExento = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -1248,8 +1246,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _MontoNetoActivoFijo = intValue;
+                            _MontoNetoActivoFijo = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -1489,8 +1486,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _MontoIVAUsoComun = intValue;
+                            _MontoIVAUsoComun = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -1546,8 +1542,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _MontoIVAFueraPlazo = intValue;
+                            _MontoIVAFueraPlazo = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -1642,8 +1637,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _MontoIVATerceros = intValue;
+                            _MontoIVATerceros = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -1688,8 +1682,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _MontoSinDerechoCredito = intValue;
+                            _MontoSinDerechoCredito = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -1734,8 +1727,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _MontoLey18211 = intValue;
+                            _MontoLey18211 = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -1781,8 +1773,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _MontoTotal = intValue;
+                            _MontoTotal = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -1827,8 +1818,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _MontoIVANoRetenido = intValue;
+                            _MontoIVANoRetenido = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -1873,8 +1863,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _TotalTabacoPuros = intValue;
+                            _TotalTabacoPuros = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -1919,8 +1908,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _TotalTabacoCigarrillos = intValue;
+                            _TotalTabacoCigarrillos = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -1932,31 +1920,30 @@ namespace dte
             }
         }
         /// <summary>
-        /// Total withheld VAT. It is backed by _MontoIVARetTotal, whose name is shorter than the
-        /// property's.
+        /// Total withheld VAT.
         /// </summary>
         public object MontoIVARetenidoTotal
         {
             get
             {
-                if (_MontoIVARetTotal == null)
+                if (_MontoIVARetenidoTotal == null)
                     return DBNull.Value;
-                return _MontoIVARetTotal;
+                return _MontoIVARetenidoTotal;
             }
             set
             {
                 int length = 18;
                 if (value == null)
                 {
-                    _MontoIVARetTotal = DBNull.Value;
+                    _MontoIVARetenidoTotal = DBNull.Value;
                 }
                 else if (value.ToString().Equals("null"))
                 {
-                    _MontoIVARetTotal = DBNull.Value;
+                    _MontoIVARetenidoTotal = DBNull.Value;
                 }
                 else if (value.ToString().Equals(""))
                 {
-                    _MontoIVARetTotal = DBNull.Value;
+                    _MontoIVARetenidoTotal = DBNull.Value;
                 }
                 else
                 {
@@ -1966,8 +1953,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _MontoIVARetTotal = intValue;
+                            _MontoIVARetenidoTotal = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -2012,8 +1998,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _TotalTabacosElaborados = intValue;
+                            _TotalTabacosElaborados = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -2058,8 +2043,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _MontoIVARetenidoParcial = intValue;
+                            _MontoIVARetenidoParcial = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -2104,8 +2088,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _ImpuestoVehiculos = intValue;
+                            _ImpuestoVehiculos = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -2150,8 +2133,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _CreditoEmpresasConstructoras = intValue;
+                            _CreditoEmpresasConstructoras = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -2196,8 +2178,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _GarantiaEnvases = intValue;
+                            _GarantiaEnvases = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -2257,8 +2238,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _MontoNoFacturable = intValue;
+                            _MontoNoFacturable = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -2303,8 +2283,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _MontoPeriodo = intValue;
+                            _MontoPeriodo = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -2349,8 +2328,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _MontoExentoPasajesNacionales = intValue;
+                            _MontoExentoPasajesNacionales = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -2395,8 +2373,7 @@ namespace dte
                     {
                         try
                         {
-                            Int64 intValue = Int64.Parse(value.ToString());
-                            _MontoExentoPasajesInternacionales = intValue;
+                            _MontoExentoPasajesInternacionales = Int64.Parse(value.ToString());
                         }
                         catch (Exception ex)
                         {

@@ -67,8 +67,7 @@ namespace dte
 						throw new Exception("El código de IVA no recuperable proporcionado no corresponde a ninguno de los códigos disponibles", e);
 					}
 				}
-				//Rellenar.-
-				int monto_maximo_digitos = 1;
+				int maximo_digitos = 1;
 				// Null, DBNull or the text "null" stores DBNull, but the getter only throws on a C# null,
 				// so such a row reads back DBNull instead of failing.
 				if (value == null)
@@ -81,13 +80,12 @@ namespace dte
 					if (value.ToString().Equals(""))
 						throw new Exception("El código del IVA no recuperable no puede estar vacío.");
 					//Verificar Largo.-
-					if (value.ToString().Length > monto_maximo_digitos)
-						throw new Exception("El código del IVA no recuperable no puede tener más de " + monto_maximo_digitos.ToString() + " dígitos.");
+					if (value.ToString().Length > maximo_digitos)
+						throw new Exception("El código del IVA no recuperable no puede tener más de " + maximo_digitos.ToString() + " dígitos.");
 					// The one-digit limit above already excludes codes of two or more digits.
 					try
 					{
-						int _monto = int.Parse(value.ToString());
-						_CodigoIVANoRecuperable = _monto;
+						_CodigoIVANoRecuperable = int.Parse(value.ToString());
 					}
 					catch (Exception e)
 					{
@@ -113,8 +111,7 @@ namespace dte
 			// and the total.
 			set
 			{
-				//Rellenar.-
-				int monto_maximo_digitos = 10;
+				int maximo_digitos = 10;
 				if (value == null)
 					_CantidadDocumentosIVANoRecuperable = System.DBNull.Value;
 				else if (value.ToString().Equals("null"))
@@ -124,15 +121,15 @@ namespace dte
 				else
 				{
 					//Verificar Largo.-
-					if (value.ToString().Length > monto_maximo_digitos)
-						throw new Exception("La cantidad de documentos con IVA no recuperable no puede tener más de " + monto_maximo_digitos.ToString() + " dígitos.");
+					if (value.ToString().Length > maximo_digitos)
+						throw new Exception("La cantidad de documentos con IVA no recuperable no puede tener más de " + maximo_digitos.ToString() + " dígitos.");
 					try
 					{
-						int _monto = int.Parse(value.ToString());
+						int _cantidad = int.Parse(value.ToString());
 						// This throw is caught just below, so a negative count reports the generic
 						// "numérica, entera" message with the sign error as the inner exception.
-						if (_monto < 0) throw new Exception("La cantidad de documentos con IVA no recuperable no debe ser menor que cero.");
-						_CantidadDocumentosIVANoRecuperable = _monto;
+						if (_cantidad < 0) throw new Exception("La cantidad de documentos con IVA no recuperable no debe ser menor que cero.");
+						_CantidadDocumentosIVANoRecuperable = _cantidad;
 					}
 					catch (Exception e)
 					{
@@ -157,7 +154,6 @@ namespace dte
 			}
 			set
 			{
-				//Rellenar.-
 				int monto_maximo_digitos = 18;
 				// Null and "null" are accepted as DBNull, while an empty string throws.
 				if (value == null)

@@ -69,8 +69,7 @@ namespace dte
 						throw new Exception("El código de impuesto o recargo proporcionado no corresponde a ninguno de los códigos disponibles", e);
 					}
 				}
-				//Rellenar.-
-				int monto_maximo_digitos = 10;
+				int maximo_digitos = 10;
 				if (value == null)
 					_CodigoImpuestoRecargo = System.DBNull.Value;
 				else if (value.ToString().Equals("null") | value == System.DBNull.Value)
@@ -81,14 +80,14 @@ namespace dte
 					if (value.ToString().Equals(""))
 						throw new Exception("El código del impuesto o recargo no puede estar vacío.");
 					//Verificar Largo.-
-					if (value.ToString().Length > monto_maximo_digitos)
-						throw new Exception("El código del impuesto o recargo no puede tener más de " + monto_maximo_digitos.ToString() + " dígitos.");
+					if (value.ToString().Length > maximo_digitos)
+						throw new Exception("El código del impuesto o recargo no puede tener más de " + maximo_digitos.ToString() + " dígitos.");
 					try
 					{
-						int _monto = int.Parse(value.ToString());
+						int _codigo = int.Parse(value.ToString());
 						// Caught below and rewrapped with the generic numeric message.
-						if (_monto < 0) throw new Exception("El código del impuesto o recargo no debe ser menor que cero.");
-						_CodigoImpuestoRecargo = _monto;
+						if (_codigo < 0) throw new Exception("El código del impuesto o recargo no debe ser menor que cero.");
+						_CodigoImpuestoRecargo = _codigo;
 					}
 					catch (Exception e)
 					{
@@ -113,17 +112,16 @@ namespace dte
 			}
 			set
 			{
-				//Rellenar.-
 				int cantidad_enteros = 0;
 				int cantidad_decimales = 0;
-				int monto_maximo_digitos = 3;
+				int maximo_enteros = 3;
                 int cant_digitos_decimales = 2;
                 
 				string error_vacio = "La tasa del impuesto adicional o recargo no puede estar vacía.";
-				string error_mas_largo = "La tasa del impuesto adicional o recargo no puede tener más de " + monto_maximo_digitos.ToString() + " enteros.";
+				string error_mas_largo = "La tasa del impuesto adicional o recargo no puede tener más de " + maximo_enteros.ToString() + " enteros.";
 				string error_decimales = "La tasa del impuesto adicional o recargo no puede tener más de " + cant_digitos_decimales.ToString() + " decimales";
 				string error_no_numerico = "La tasa del impuesto adicional o recargo debe ser numérica.";
-				string error_vacio_ND = "La tasa del impuesto adicional o recargo no puede ser menor que cero.";
+				string error_negativo = "La tasa del impuesto adicional o recargo no puede ser menor que cero.";
                 // Dots become the separator so "19.5" and "19,5" split the same way, e.g. "19.5"
                 // gives 2 integer digits and 1 decimal.
                 if (value != null)
@@ -147,7 +145,7 @@ namespace dte
 					if (value.ToString().Equals(""))
 						throw new Exception(error_vacio);
 					//Verificar Largo.-
-					if (cantidad_enteros > monto_maximo_digitos)
+					if (cantidad_enteros > maximo_enteros)
 						throw new Exception(error_mas_largo);
 					// n3V2 means at most 3 integer and 2 decimal digits, e.g. 100.25 passes and
 					// 19.125 fails.
@@ -157,11 +155,11 @@ namespace dte
 					{
 						// decimal.Parse uses the current culture, so the replaced separator has to
 						// match that culture to parse.
-						decimal _monto = decimal.Parse(value.ToString());
+						decimal _tasa = decimal.Parse(value.ToString());
 						// Only FormatException is caught below, so this message reaches the caller
 						// unwrapped, unlike the other setters.
-						if (_monto < 0) throw new Exception(error_vacio_ND);
-						_TasaImpuesto = _monto.ToString().Replace(separador, ".");
+						if (_tasa < 0) throw new Exception(error_negativo);
+						_TasaImpuesto = _tasa.ToString().Replace(separador, ".");
 					}
 					catch (FormatException )
 					{
@@ -186,7 +184,6 @@ namespace dte
 			}
 			set
 			{
-				//Rellenar.-
 				int monto_maximo_digitos = 18;
 				if (value == null)
 					_TotalMontoImpuestoRecargo = System.DBNull.Value;
@@ -204,8 +201,7 @@ namespace dte
 					{
 						// Unlike the other totals, this one has no sign check, so a negative
 						// amount is stored.
-						long _monto = long.Parse(value.ToString());
-						_TotalMontoImpuestoRecargo = _monto;
+						_TotalMontoImpuestoRecargo = long.Parse(value.ToString());
 					}
 					catch (Exception e)
 					{
@@ -232,17 +228,16 @@ namespace dte
 			}
 			set
 			{
-				//Rellenar.-
 				int cantidad_enteros = 0;
 				int cantidad_decimales = 0;
-				int monto_maximo_digitos = 2;
+				int maximo_enteros = 2;
                 // n2V3 format: at most 2 integer and 3 decimal digits, e.g. 12.345.
                 int cant_digitos_decimales = 3;
                 
-				string error_mas_largo = "El factor de impuesto adicional no puede tener más de " + monto_maximo_digitos.ToString() + " enteros.";
+				string error_mas_largo = "El factor de impuesto adicional no puede tener más de " + maximo_enteros.ToString() + " enteros.";
 				string error_decimales = "El factor de impuesto adicional no puede tener más de " + cant_digitos_decimales.ToString() + " decimales";
 				string error_no_numerico = "El factor de impuesto adicional debe ser numérico.";
-				string error_vacio_ND = "El factor de impuesto adicional no puede ser menor que cero.";
+				string error_negativo = "El factor de impuesto adicional no puede ser menor que cero.";
                 if (value != null)
                     value = value.ToString().Replace(".", separador);
                 string[] num = (value ?? "").ToString().Split(separador.ToCharArray());
@@ -259,17 +254,17 @@ namespace dte
 				else
 				{
 					//Verificar Largo.-
-					if (cantidad_enteros > monto_maximo_digitos)
+					if (cantidad_enteros > maximo_enteros)
 						throw new Exception(error_mas_largo);
 					if (cantidad_decimales > cant_digitos_decimales)
 						throw new Exception(error_decimales);
 					try
 					{
-						decimal _monto = decimal.Parse(value.ToString());
-						if (_monto < 0) throw new Exception(error_vacio_ND);
+						decimal _factor = decimal.Parse(value.ToString());
+						if (_factor < 0) throw new Exception(error_negativo);
 						// Stored as a string with the separator turned back into a dot, e.g. 1,5
 						// becomes "1.5", as the rate is.
-						_FactorImpuestoAdicional = _monto.ToString().Replace(separador, ".");
+						_FactorImpuestoAdicional = _factor.ToString().Replace(separador, ".");
 					}
 					catch (FormatException )
 					{
@@ -294,7 +289,6 @@ namespace dte
 			}
 			set
 			{
-				//Rellenar.-
 				int monto_maximo_digitos = 18;
 				// Null, "null" and empty are all treated as an absent credit.
 				if (value == null)

@@ -36,8 +36,7 @@ namespace dte
 			}
 			set
 			{
-				//Rellenar.-
-				int monto_maximo_digitos = 10;
+				int maximo_caracteres = 10;
 				if (value == null)
 					_RutEmisor = System.DBNull.Value;
 				else if (value.Equals("null") | value == System.DBNull.Value)
@@ -47,8 +46,8 @@ namespace dte
 				else
 				{
 					//Verificar Largo.-
-					if (value.ToString().Length > monto_maximo_digitos)
-						throw new Exception("El rut del emisor de las liquidaciones no puede tener más de " + monto_maximo_digitos.ToString() + " carácteres");
+					if (value.ToString().Length > maximo_caracteres)
+						throw new Exception("El rut del emisor de las liquidaciones no puede tener más de " + maximo_caracteres.ToString() + " carácteres");
 					// Stored as trimmed text with no format or check-digit validation.
 					_RutEmisor = value.ToString().Trim();
 				}
@@ -71,7 +70,6 @@ namespace dte
 			}
 			set
 			{
-				//Rellenar.-
 				int monto_maximo_digitos = 18;
 				// Null and "null" are optional here, but an empty string throws.
 				if (value == null)
@@ -90,8 +88,7 @@ namespace dte
 					{
 						// No sign check on the net total, so negatives are accepted, unlike the
 						// exempt and VAT totals.
-						long _monto = long.Parse(value.ToString());
-						_TotalValorNetoComisiones = _monto;
+						_TotalValorNetoComisiones = long.Parse(value.ToString());
 					}
 					catch (Exception e)
 					{
@@ -116,7 +113,6 @@ namespace dte
 			}
 			set
 			{
-				//Rellenar.-
 				int monto_maximo_digitos = 18;
 				if (value == null)
 					_TotalValorExentoComisiones = System.DBNull.Value;
@@ -161,7 +157,6 @@ namespace dte
 			}
 			set
 			{
-				//Rellenar.-
 				int monto_maximo_digitos = 18;
 				if (value == null)
 					_TotalValorIVAComisiones = System.DBNull.Value;
