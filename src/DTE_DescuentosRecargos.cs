@@ -192,8 +192,8 @@ namespace dte
 			}
 			set
 			{
-				int maximoEnterosDT = 0;
-				int maximoDecimalesDT = 0;
+				int cantidadEnteros = 0;
+				int cantidadDecimales = 0;
 
 				int maximoEnterosPermitido = 16;
 				int maximoDecimalesPermitido = 2;
@@ -207,19 +207,19 @@ namespace dte
 				//Siempre reemplazar el . por , para evitar problemas
 				value = value?.ToString().Replace(".", this.separador);
 
-				string[] valores = Convert.ToString(value).Split((this.separador).ToCharArray());
+				string[] valores = Convert.ToString(value).Split(this.separador.ToCharArray());
 				// Digit counts come from the split: with "," as separator, "1234,567" gives 4
 				// integer digits and 3 decimals, so it fails the 2-decimal rule.
-				if (valores.GetLength(0) > 0) { maximoEnterosDT = valores[0].Length; }
-				if (valores.GetLength(0) > 1) { maximoDecimalesDT = valores[1].Length; }
+				if (valores.GetLength(0) > 0) { cantidadEnteros = valores[0].Length; }
+				if (valores.GetLength(0) > 1) { cantidadDecimales = valores[1].Length; }
 
 				if (value == null) { _Valor = string.Empty; }
 				else if (value.ToString().Equals("null")) { this._Valor = string.Empty; }
 				else
 				{
 					if (value.ToString().Equals("")) { throw new Exception(msg_valor_vacio); }
-					else if (maximoEnterosDT > maximoEnterosPermitido) { throw new Exception(msg_valor_numero_digitos_enteros); }
-					else if (maximoDecimalesDT > maximoDecimalesPermitido) { throw new Exception(msg_valor_numero_digitos_decimales); }
+					else if (cantidadEnteros > maximoEnterosPermitido) { throw new Exception(msg_valor_numero_digitos_enteros); }
+					else if (cantidadDecimales > maximoDecimalesPermitido) { throw new Exception(msg_valor_numero_digitos_decimales); }
 					else
 					{
 						try
@@ -229,7 +229,6 @@ namespace dte
 							var numValor = Decimal.Parse(value.ToString());
 
 							if (numValor < 0) { throw new Exception(msg_valor_menor_cero); }
-							//Comienzo de la corrección de punto 
 							else { this._Valor = numValor.ToString().Replace(this.separador, "."); }
 						}
 						catch (FormatException) { throw new Exception(msg_valor_numerico); }
@@ -254,8 +253,8 @@ namespace dte
 			}
 			set
 			{
-				int maximoEnterosDT = 0;
-				int maximoDecimalesDT = 0;
+				int cantidadEnteros = 0;
+				int cantidadDecimales = 0;
 
 				// Limits for the foreign-currency amount are 14 integer digits and 4 decimals,
 				// unlike Valor's 16 and 2.
@@ -270,17 +269,17 @@ namespace dte
 				//Siempre reemplazar el . por , para evitar problemas
 				value = value?.ToString().Replace(".", this.separador);
 
-				string[] valores = Convert.ToString(value).Split((this.separador).ToCharArray());
-				if (valores.GetLength(0) > 0) { maximoEnterosDT = valores[0].Length; }
-				if (valores.GetLength(0) > 1) { maximoDecimalesDT = valores[1].Length; }
+				string[] valores = Convert.ToString(value).Split(this.separador.ToCharArray());
+				if (valores.GetLength(0) > 0) { cantidadEnteros = valores[0].Length; }
+				if (valores.GetLength(0) > 1) { cantidadDecimales = valores[1].Length; }
 
 				if (value == null) { _ValorOtraMoneda = string.Empty; }
 				else if (value.ToString().Equals("null")) { this._ValorOtraMoneda = string.Empty; }
 				else if (value.ToString().Equals("")) { this._ValorOtraMoneda = string.Empty; }
 				else
 				{
-					if (maximoEnterosDT > maximoEnterosPermitido) { throw new Exception(msg_valor_numero_digitos_enteros); }
-					else if (maximoDecimalesDT > maximoDecimalesPermitido) { throw new Exception(msg_valor_numero_digitos_decimales); }
+					if (cantidadEnteros > maximoEnterosPermitido) { throw new Exception(msg_valor_numero_digitos_enteros); }
+					else if (cantidadDecimales > maximoDecimalesPermitido) { throw new Exception(msg_valor_numero_digitos_decimales); }
 					else
 					{
 						try
@@ -330,7 +329,7 @@ namespace dte
 				else
 				{
 					int i;
-					if (Int32.TryParse(value.ToString(), out i) == true)
+					if (Int32.TryParse(value.ToString(), out i))
 					{
 						// Numeric input is accepted only when it casts to a defined member of the
 						// enumeration.
@@ -351,7 +350,7 @@ namespace dte
 					{
                         // Code 0 is stored as empty, so the indicator is left out when it applies
                         // to both parts.
-                        if (value.ToString() == "0") { this._IndicadorExencion = string.Empty; }
+                        if (value.ToString() == ((int)Tipos.IndicadorExencion.Ninguno).ToString()) { this._IndicadorExencion = string.Empty; }
 						else { this._IndicadorExencion = value.ToString().Trim(); }
 					}
 				}

@@ -299,7 +299,7 @@ namespace dte
 					int i;
 					// Numeric text is kept only if it names a defined code; anything non-numeric
 					// is rejected here.
-					if (Int32.TryParse(value.ToString(), out i) == true)
+					if (Int32.TryParse(value.ToString(), out i))
 					{
 						if (!Enum.IsDefined(typeof(Tipos.CodigoReferencia), ((Tipos.CodigoReferencia)i).ToString())) { throw new Exception("El código de referencia proporcionado no corresponde a ninguno de los códigos disponibles"); }
 					}
@@ -308,7 +308,7 @@ namespace dte
 
 				int maxDigitosEntero = 1;
 
-				if (value == null) { _CodigoReferencia = _CodigoReferencia = string.Empty; }
+				if (value == null) { _CodigoReferencia = string.Empty; }
 				else if (value.ToString().Equals("null")) { this._CodigoReferencia = string.Empty; }
 				else if (value.ToString().Equals(""))
 				{

@@ -38,7 +38,7 @@ namespace dte
 				else
 				{
 					int i;
-					if (Int32.TryParse(value.ToString(), out i) == true)
+					if (Int32.TryParse(value.ToString(), out i))
 					{
 						if (!Enum.IsDefined(typeof(Tipos.TipoDTE), ((Tipos.TipoDTE)i).ToString())) { throw new Exception("El tipo de documento del subtotal del envio no corresponde a ninguno de los códigos disponibles"); }
 					}
