@@ -13,12 +13,12 @@ namespace dte
 {
     public class EnvioDTE
     {
-        private XmlDocument _EnvioDTE;
+        private XmlDocument _EnvioDTEFirmado;
         private object _Digest;
         private object _DTEIncluidos;
 
         public X509Certificate2 Certificado { get; set; }
-        public XmlDocument EnvioDTEFirmado { get { return this._EnvioDTE; } set { this._EnvioDTE = value; } }
+        public XmlDocument EnvioDTEFirmado { get { return this._EnvioDTEFirmado; } set { this._EnvioDTEFirmado = value; } }
         public object IDEnvioDTE { get; set; }
         /// <summary>
         /// Null, DBNull, the text "null" and the empty string are all stored as DBNull. Any other
@@ -40,12 +40,6 @@ namespace dte
         /// </summary>
         public XmlDocument crearEnvioDTEXML(EnvioDTE envioDTE)
         {
-            //crear caratula en base a las clases ya creadas
-            //crear/cargar el xml
-            //incluir los datos del caratula
-            //incluir el/los DTE timbrados y firmados
-            //incluir la firma del archivo XML completo
-
             StringBuilder envio_builder = new StringBuilder();
 
             // The envelope carries the only XML declaration. Each included document has its own
@@ -97,7 +91,7 @@ namespace dte
             Helper.FirmarDocumentoXml(ref xmlenvio, envioDTE.Certificado, envioDTE.IDEnvioDTE.ToString());
 
             //guardar en la clase el documento firmado
-            this._EnvioDTE = xmlenvio;
+            this._EnvioDTEFirmado = xmlenvio;
 
             //retornar documento firmado
             return xmlenvio;
@@ -117,7 +111,7 @@ namespace dte
             // Only one of these lists is filled, depending on the concrete type held in
             // DTEincluidos.
             List<DTE> listaDocumentos = new List<DTE>();
-            List<string> listadXMLDocs = new List<string>();
+            List<string> listaDocumentosXML = new List<string>();
 
             if (envioDTE.DTEincluidos.GetType() == typeof(List<DTE>))
             {
@@ -141,19 +135,19 @@ namespace dte
                     // types.
                     foreach (DataRow dr in tabla_Cantidades.Rows)
                     {
-                        if (dr["TipoDTE"].ToString().Equals(Helper.BuscarNodoPorNombre(documentos, "TipoDTE").InnerText.ToString()))
+                        if (dr["TipoDTE"].ToString().Equals(Helper.BuscarNodoPorNombre(documentos, "TipoDTE").InnerText))
                         {
                             //suma 1 a la cantidad del tipo de documento ya creado en la tabla
                             dr["Cantidad"] = int.Parse(dr["Cantidad"].ToString()) + 1;
                             existe = true;
                         }
                     }
-                    if (existe == false)
+                    if (!existe)
                     {
                         //crear la fila por ser nuevo tipo documento
                         DataRow new_dr = tabla_Cantidades.NewRow();
 
-                        new_dr["TipoDTE"] = Helper.BuscarNodoPorNombre(documentos, "TipoDTE").InnerText.ToString();
+                        new_dr["TipoDTE"] = Helper.BuscarNodoPorNombre(documentos, "TipoDTE").InnerText;
                         new_dr["Cantidad"] = 1;
 
                         tabla_Cantidades.Rows.Add(new_dr);
@@ -162,7 +156,7 @@ namespace dte
             }
             else if (envioDTE.DTEincluidos.GetType() == typeof(List<string>))
             {
-                listadXMLDocs = (List<string>)envioDTE.DTEincluidos;
+                listaDocumentosXML = (List<string>)envioDTE.DTEincluidos;
 
                 // A single document is reused for every string in the list. LoadXml replaces its
                 // content on each pass.
@@ -170,7 +164,7 @@ namespace dte
                 dtesolo.PreserveWhitespace = true;
                 bool existe;
 
-                foreach (string strDTE in listadXMLDocs)
+                foreach (string strDTE in listaDocumentosXML)
                 {
                     existe = false;
 
@@ -185,19 +179,19 @@ namespace dte
 
                     foreach (DataRow dr in tabla_Cantidades.Rows)
                     {
-                        if (dr["TipoDTE"].ToString().Equals(Helper.BuscarNodoPorNombre(documentos, "TipoDTE").InnerText.ToString()))
+                        if (dr["TipoDTE"].ToString().Equals(Helper.BuscarNodoPorNombre(documentos, "TipoDTE").InnerText))
                         {
                             //suma 1 a la cantidad del tipo de documento ya creado en la tabla
                             dr["Cantidad"] = int.Parse(dr["Cantidad"].ToString()) + 1;
                             existe = true;
                         }
                     }
-                    if (existe == false)
+                    if (!existe)
                     {
                         //crear la fila por ser nuevo tipo documento
                         DataRow new_dr = tabla_Cantidades.NewRow();
 
-                        new_dr["TipoDTE"] = Helper.BuscarNodoPorNombre(documentos, "TipoDTE").InnerText.ToString();
+                        new_dr["TipoDTE"] = Helper.BuscarNodoPorNombre(documentos, "TipoDTE").InnerText;
                         new_dr["Cantidad"] = 1;
 
                         tabla_Cantidades.Rows.Add(new_dr);

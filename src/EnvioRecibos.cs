@@ -137,12 +137,12 @@ namespace dte
 				ret.Caratula.MailContacto = Helper.BuscarNodoPorNombre(nodoRootDoc, "MailContacto")?.InnerText;
 				ret.Caratula.FechaFirma = Helper.BuscarNodoPorNombre(nodoRootDoc, "TmstFirmaEnv").InnerText;
 
-				List<DetalleRecibo> dts = new List<DetalleRecibo>();
+				List<DetalleRecibo> detalles = new List<DetalleRecibo>();
 
 				// Each receipt is parsed from its own outer XML into a new DetalleRecibo.
-				foreach (XmlNode nodoDR in xd.SelectNodes(".//sii:EnvioRecibos/sii:SetRecibos/sii:Recibo", nsmgr)) { dts.Add(new DetalleRecibo().leerReciboXML(nodoDR.OuterXml, false)); }
+				foreach (XmlNode nodoDR in xd.SelectNodes(".//sii:EnvioRecibos/sii:SetRecibos/sii:Recibo", nsmgr)) { detalles.Add(new DetalleRecibo().leerReciboXML(nodoDR.OuterXml, false)); }
 
-                ret.DetalleRecibos = dts;
+                ret.DetalleRecibos = detalles;
 			}
 			return ret;
 		}

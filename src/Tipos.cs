@@ -925,10 +925,8 @@ namespace dte
       // to Enum; without it a non-enum T would be scanned and fail only at the cast.
       if (!type.IsEnum) throw new InvalidOperationException();
 
-      // GetFields() returns only public fields; for an enum that is exactly its members, plus no
-      // instance value__ field since that one is non-public in the public-static filter? Note it
-      // includes public instance fields only if public, and value__ is public, so it is visited
-      // too, has no Description, and would match only the text "value__".
+      // GetFields() returns the public fields: every member, and also the instance field value__,
+      // which has no Description and so matches only the text "value__".
       foreach (var field in type.GetFields())
       {
         DescriptionAttribute attribute = Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute)) as DescriptionAttribute;
