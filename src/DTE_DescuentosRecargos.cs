@@ -91,7 +91,7 @@ namespace dte
 
 				// A null value also fails here and raises this message, so only a recognised name
 				// or description gets past this point.
-				try { value = (Tipos.TipoDescuentoRecargo)Enum.Parse(typeof(Tipos.TipoDescuentoRecargo), value.ToString()); }
+				try { value = Enum.Parse(typeof(Tipos.TipoDescuentoRecargo), value.ToString()); }
 				catch { throw new Exception("El tipo de movimiento no corresponde a ninguno de las opciones disponibles"); }
 
 				int maxCaracteres = 50;
